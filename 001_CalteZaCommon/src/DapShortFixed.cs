@@ -141,9 +141,9 @@ namespace CalteZa.Common
             // The low 23 bits are the fraction.
             Fraction = (Int32)val & MaxFraction;
             val >>= numShortFractionBits;
-            // After the shift, the mask MaxWhole + 0x100 = 0x1FF keeps nine whole bits, sign
-            // included, which is bits 23 to 31 of the word.
-            Whole = (Int32)val & (MaxWhole + 0x100);
+            // After the shift, the mask MaxWhole + 0x100 = 0x1FF keeps nine whole bits, bits 23 to
+            // 31 of the word, and the sign bit 0x100 is extended so a negative word reads back negative.
+            Whole = (((Int32)val & (MaxWhole + 0x100)) ^ 0x100) - 0x100;
         } // void FromUInt( UInt32 val )
 
         /// <summary>
@@ -186,10 +186,11 @@ namespace CalteZa.Common
                 DapShortFixed_9_23 maxWhole = new DapShortFixed_9_23("255.0");
                 DapShortFixed_9_23 one = new DapShortFixed_9_23("1.0");
                 // 255.0 is 255 << 23 and 1.0 is 1 << 23. Their sum is 256 * 2^23, the scaled
-                // magnitude of -256.0, built without constructing 256.0 itself.
-                int unSignedDividend = (int)(maxWhole.ToUInt() + one.ToUInt());
+                // magnitude of -256.0, built without constructing 256.0 itself. It is above
+                // Int32.MaxValue, so it is kept in a long.
+                long unSignedDividend = (long)maxWhole.ToUInt() + one.ToUInt();
                 int unSignedDivisor = (int)divisor.ToUInt();
-                int integerDivisionResult = unSignedDividend / unSignedDivisor;
+                int integerDivisionResult = (int)(unSignedDividend / unSignedDivisor);
 
                 negativeResult = true;
                 return (-integerDivisionResult);
@@ -240,7 +241,8 @@ namespace CalteZa.Common
 
             DapShortFixed_9_23 calculatedResult = new DapShortFixed_9_23(result);
 
-            if (negativeResult && (calculatedResult != new DapShortFixed_9_23(0x08000000)))
+            // The word 0x80000000 reads as -256.0, whose text already carries a sign.
+            if (negativeResult && (calculatedResult != new DapShortFixed_9_23(Int32.MinValue)))
             {
                 // Negation works through the text form by prefixing "-".
                 calculatedResult = new DapShortFixed_9_23("-" + calculatedResult.ToString());
@@ -787,9 +789,10 @@ namespace CalteZa.Common
             // The low 23 bits are the fraction.
             Fraction = (Int32)val & MaxFraction;
             val >>= numShortFractionBits;
-            // After the shift, the mask MaxWhole + 0x10 = 0x1F keeps five whole bits, sign
-            // included. For example, 0x08000000 >> 23 is 0x10. Any bits above bit 27 are dropped.
-            Whole = (Int32)val & (MaxWhole + 0x10);
+            // After the shift, the mask MaxWhole + 0x10 = 0x1F keeps five whole bits, and the sign
+            // bit 0x10 is extended. For example, 0x08000000 >> 23 is 0x10, which reads as -16. Any
+            // bits above bit 27 are dropped.
+            Whole = (((Int32)val & (MaxWhole + 0x10)) ^ 0x10) - 0x10;
         } // void FromUInt( UInt val )
 
 

@@ -303,11 +303,11 @@ namespace CalteZa.Common {
         /// </param>
         public void FromULong (ulong val)
         {
-            // Each part is masked to its own bit count, so the whole part is read without sign and
-            // a raw negative pattern comes back as a large positive whole part.
+            // Each part is read from its own bit count, and the whole part is sign-extended from
+            // its top bit, so a raw negative pattern comes back as a negative whole part.
             Fraction    = (int)((long)val & ((1<<numFractionBits)-1));
             val      >>=  numFractionBits;
-            Whole       = (int)((long)val & ((1<<numWholeBits)-1));
+            Whole       = (int)(((long)val << (64 - numWholeBits)) >> (64 - numWholeBits));
         }
 
         /// <summary>
@@ -534,12 +534,12 @@ namespace CalteZa.Common {
             // Calculate the decimal equivalent from the fraction,
             // a linear scale from 0 to NumFractionBits bits
             double fract = FractionToDecimal ();
-            // A zero fraction is printed as the whole part, the current culture's decimal
-            // separator and "0", so -1 prints as "-1.0" in a culture that uses a point.
+            // A zero fraction is printed as the whole part, the invariant decimal separator and
+            // "0", so -1 prints as "-1.0" in every culture, like the values with a fraction.
             if (fract == 0)
             {
                 return whole.ToString (CultureInfo.InvariantCulture) + 
-                    CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator + "0";
+                    CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator + "0";
             }
             else
             {

@@ -1,0 +1,45 @@
+using CalteZa.Common;
+using NUnit.Framework;
+
+namespace BiQuad.Tests
+{
+    [TestFixture]
+    public class FixedPointTests
+    {
+        [Test]
+        public void Multiply9_23ByNegativeKeepsSign()
+        {
+            Assert.AreEqual("-16.0", (new DapShortFixed_9_23("0.25") * -64).ToString());
+            Assert.AreEqual("-256.0", (new DapShortFixed_9_23("0.25") * -1024).ToString());
+        }
+
+        [Test]
+        public void DivideMinimum9_23IsNegative()
+        {
+            Assert.AreEqual(-256, new DapShortFixed_9_23("-256.0") / new DapShortFixed_9_23("1.0"));
+        }
+
+        [Test]
+        public void FromRawWordRestoresSign()
+        {
+            DapShortFixed shortFp = new DapShortFixed();
+            shortFp.FromUInt(new DapShortFixed("-1.0").ToUInt());
+            Assert.AreEqual("-1.0", shortFp.ToString());
+
+            DapShortFixed_9_23 wideFp = new DapShortFixed_9_23();
+            wideFp.FromUInt(new DapShortFixed_9_23("-1.25").ToUInt());
+            Assert.AreEqual("-1.25", wideFp.ToString());
+
+            DapLongFixed longFp = new DapLongFixed();
+            longFp.FromULong(new DapLongFixed("-3.5").ToULong());
+            Assert.AreEqual("-3.5", longFp.ToString());
+        }
+
+        [Test]
+        [SetCulture("de-DE")]
+        public void WholeNumbersPrintWithPointInAnyCulture()
+        {
+            Assert.AreEqual("4.0", new DapLongFixed("4").ToString());
+        }
+    }
+}
