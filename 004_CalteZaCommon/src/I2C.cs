@@ -240,7 +240,7 @@ namespace CalteZa.Common
             do
             {
                 SDS_Debug.Print("I2C Write: address 0x{0:x}{1:x}, length {2}, data {3}", addrMSB, addrLSB, length, data);
-                status_string = bus.WriteIICData((byte)devAddr, (byte)addrMSB, (byte)addrLSB, length, data);
+                status_string = bus.WriteIICData((byte)EEPROM_DEVADDR, (byte)addrMSB, (byte)addrLSB, length, data);
                 if (status_string != I2C.I2C_SUCCESS)
                 {
                     SDS_Debug.Print("Retry: {0}", tries);
@@ -263,7 +263,7 @@ namespace CalteZa.Common
 
         public Status SetGPIO(byte mask)
         {
-            bus.gpioGet(ref mask);
+            bus.gpioSet(mask);
             return Status.success;
         }
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using CalteZa.Common.Enums;
+using static CalteZa.Common.Enums;
 
 namespace CalteZa.Gde
 {
@@ -195,19 +195,19 @@ namespace CalteZa.Gde
             {
                 BankType type = (BankType)pAccess.GetEnumValue("BankSet", "BankSelect");
 
-                // Only BANK_1, BANK_2 and BANK_3 trim the map. Any other selection, such as
-                // BANK_0, keeps every mapped bank.
-                if (type == BankType.BANK_1)
+                // Only ManualBank1, ManualBank2 and ManualBank3 trim the map. Any other selection, such as
+                // AutoBankON, keeps every mapped bank.
+                if (type == BankType.ManualBank1)
                 {
                     if (list.ContainsKey("Bank3")) list.Remove("Bank3"); 
                     if (list.ContainsKey("Bank2")) list.Remove("Bank2");
                 }
-                else if (type == BankType.BANK_2)
+                else if (type == BankType.ManualBank2)
                 {
                     if (list.ContainsKey("Bank3")) list.Remove("Bank3"); 
                     if (list.ContainsKey("Bank1")) list.Remove("Bank1");
                 }
-                else if (type == BankType.BANK_3)
+                else if (type == BankType.ManualBank3)
                 {
                     if (list.ContainsKey("Bank1")) list.Remove("Bank1");
                     if (list.ContainsKey("Bank2")) list.Remove("Bank2");
@@ -220,8 +220,8 @@ namespace CalteZa.Gde
 
         /// <summary>
         /// Builds the control word from the bankType passed in, not from BankSelect. Bits 16-18
-        /// carry the bank code (BANK_0=3, BANK_1=4, BANK_2=5, BANK_3=6), bits 8-15 the Bank1 rate
-        /// and bits 0-7 the Bank2 rate. Example: BANK_1 with Bank1 at ":Rate48" gives 0x00041000,
+        /// carry the bank code (AutoBankON=3, ManualBank1=4, ManualBank2=5, ManualBank3=6), bits 8-15 the Bank1 rate
+        /// and bits 0-7 the Bank2 rate. Example: ManualBank1 with Bank1 at ":Rate48" gives 0x00041000,
         /// which is written as 00 04 10 00.
         /// </summary>
         public static byte[] getDataToBeWrittenInBankingControlRegister(IPropertyAccess pAccess,BankType bankType)
@@ -234,25 +234,25 @@ namespace CalteZa.Gde
                  Dictionary<string, string> bankPropMapping = getBankCoefPropertiesMapping(pAccess);
                  string propVal = "";
 
-                 if (bankType == BankType.BANK_0)
+                 if (bankType == BankType.AutoBankON)
                  {
                      bankCntrlRegister |= (0x00030000);
                  }
-                 else if (bankType == BankType.BANK_1)
+                 else if (bankType == BankType.ManualBank1)
                  {
                      bankCntrlRegister |= (0x00040000);
                  }
-                 else if (bankType == BankType.BANK_2)
+                 else if (bankType == BankType.ManualBank2)
                  {
                      bankCntrlRegister |= (0x00050000);
                  }
-                 else if (bankType == BankType.BANK_3)
+                 else if (bankType == BankType.ManualBank3)
                  {
                      bankCntrlRegister |= (0x00060000);
                  }
                  else
                  {
-                     // Any bank type outside BANK_0..BANK_3 throws before any bytes are produced.
+                     // Any bank type outside AutoBankON..ManualBank3 throws before any bytes are produced.
                      throw new Exception("Not a correct bank type");
                  }
 
@@ -362,7 +362,7 @@ namespace CalteZa.Gde
         }
 
         /// <summary>
-        /// A write is needed only when banking is enabled and BankSelect is BANK_0.
+        /// A write is needed only when banking is enabled and BankSelect is AutoBankON.
         /// </summary>
         public static bool isBankControlWriteNeeded(IPropertyAccess pAccess)
         {
@@ -371,7 +371,7 @@ namespace CalteZa.Gde
             {
                 BankType bankType = (BankType)pAccess.GetEnumValue("BankSet", "BankSelect");
 
-                if (bankType == BankType.BANK_0)
+                if (bankType == BankType.AutoBankON)
                 {
                     retVal = true;
                 }
@@ -382,7 +382,7 @@ namespace CalteZa.Gde
 
         /// <summary>
         /// Takes the bank from BankSelect and uses a different bank code from the overload above:
-        /// BANK_0=3, BANK_1=0, BANK_2=1, BANK_3=2. Example: BANK_2 with Bank2 at ":Rate96" gives
+        /// AutoBankON=3, ManualBank1=0, ManualBank2=1, ManualBank3=2. Example: ManualBank2 with Bank2 at ":Rate96" gives
         /// 0x00010004, which is written as 00 01 00 04.
         /// </summary>
         public static byte[] getDataToBeWrittenInBankingControlRegister(IPropertyAccess pAccess)
@@ -394,19 +394,19 @@ namespace CalteZa.Gde
                 Dictionary<string, string> bankPropMapping = getBankCoefPropertiesMapping(pAccess);
                 string propVal = "";
 
-                // BANK_1 adds no bank bits, so its code is 0.
-                if (bankType == BankType.BANK_0)
+                // ManualBank1 adds no bank bits, so its code is 0.
+                if (bankType == BankType.AutoBankON)
                 {
                     bankCntrlRegister |= (0x00030000);
                 }
-                else if (bankType == BankType.BANK_1)
+                else if (bankType == BankType.ManualBank1)
                 {
                 }
-                else if (bankType == BankType.BANK_2)
+                else if (bankType == BankType.ManualBank2)
                 {
                     bankCntrlRegister |= (0x00010000);
                 }
-                else if (bankType == BankType.BANK_3)
+                else if (bankType == BankType.ManualBank3)
                 {
                     bankCntrlRegister |= (0x00020000);
                 }

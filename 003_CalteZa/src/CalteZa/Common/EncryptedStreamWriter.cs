@@ -151,7 +151,7 @@ namespace CalteZa.Common
                         List<string> list = SplitString(encryptedString);
                         foreach (string item in list)
                         {
-                            internalStreamWriter.WriteLine(item);
+                            internalStreamWriter.Write(item + "\r\n");
                         }
                     }
                     if (encrypting)

@@ -3,7 +3,7 @@ using System.IO;
 using System.Collections.Generic;
 using NUnit.Framework;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 namespace CalteZa.Common
 {
@@ -366,9 +366,9 @@ namespace CalteZa.Common
       public void BadPathTest()
       {
           string textToWrite = "This won't get written.";
-          // Relies on drive Q not existing on the test machine. The expected text is the
-          // framework's English exception message.
-          string fileName = "Q:\\bad.txt";
+          // A folder with a new random name does not exist on any system. The expected text is
+          // the framework's English exception message.
+          string fileName = Path.Combine(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), "bad.txt");
           
           // Should fail due to invalid path.
           SDS_FileUtils.WriteToFile(fileName, textToWrite);
@@ -376,7 +376,8 @@ namespace CalteZa.Common
           // Confirm occurrence of error.
           Assert.IsTrue(SDS_FileUtils.IsError);
           // This also passes if an earlier test set the flag, because IsError is never cleared.
-          Assert.AreEqual(String.Format("Error: There was an error opening or writing to file. (Could not find a part of the path '{0}'.)", fileName), SDS_FileUtils.Error);
+          // Mono quotes the path with " where the .NET Framework uses '.
+          Assert.AreEqual(String.Format("Error: There was an error opening or writing to file. (Could not find a part of the path '{0}'.)", fileName), SDS_FileUtils.Error.Replace('"', '\''));
 
       }
 

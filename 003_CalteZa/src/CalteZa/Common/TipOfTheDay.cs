@@ -116,8 +116,9 @@ namespace CalteZa.Common
         private void SetTipFile()
         {
             Assembly a = Assembly.GetAssembly(typeof(TipOfTheDay));
-            string exePath = System.IO.Path.GetDirectoryName(
-                Regex.Replace(a.CodeBase, "file:///", ""));
+            // The URI's local path keeps the leading "/" of a Linux path, which stripping
+            // "file:///" would lose.
+            string exePath = System.IO.Path.GetDirectoryName(new Uri(a.CodeBase).LocalPath);
             // The tips file sits beside the assembly and is named after the enum member, e.g. GDE
             // reads "GDE_tips.txt". Its content is XML for Tips despite the extension.
             fileName = exePath + "\\" + Enum.GetName(typeof(TipType), tipType) + "_tips.txt";
