@@ -472,6 +472,9 @@ namespace BiQuad
             this.chartControl1.GotFocus += new EventHandler(xxxtextBox_GotFocus);
             this.chartControl2.GotFocus += new EventHandler(xxxtextBox_GotFocus);
             this.chartControl3.GotFocus += new EventHandler(xxxtextBox_GotFocus);
+            this.chartControl1.ChartAreaPaint += new PaintEventHandler(chartControl1_ChartAreaPaint);
+            this.chartControl2.ChartAreaPaint += new PaintEventHandler(chartControl2_ChartAreaPaint);
+            this.chartControl3.ChartAreaPaint += new PaintEventHandler(chartControl3_ChartAreaPaint);
 
               
             // Preview and printing share the same BeginPrint and PrintPage handlers, so any change

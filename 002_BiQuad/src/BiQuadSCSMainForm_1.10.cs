@@ -13,7 +13,7 @@ namespace BiQuad
 	/// <summary>
 	/// WinForm Class of the BiQuad Module
 	/// </summary>
-	public partial class BiQuadSCSMainForm_1 : System.Windows.Forms.Form
+	public partial class BiQuadSCSMainForm : System.Windows.Forms.Form
 	{
 		/// <summary>
 		/// Clamps the selected filter's coefficients for the current rate and copies them into its

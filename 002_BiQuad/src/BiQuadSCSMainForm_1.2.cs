@@ -1,20 +1,11 @@
 using System;
 using System.Windows.Forms;
-using PlotViewer;
 using CalteZa.Gde;
-using CalteZa.AudioSignalProcessing.FFT;
-using CalteZa.AudioSignalProcessing.FixedPoint;
-using CalteZa.Tas55xx;
-using Syncfusion.Drawing;
-using Syncfusion.Windows.Forms;
-using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Windows.Forms.Chart;
-using Syncfusion.Globalization;
 
 
 namespace BiQuad
 {
-    public partial class BiQuadSCSMainForm_1 : System.Windows.Forms.Form
+    public partial class BiQuadSCSMainForm : System.Windows.Forms.Form
     {
         /// <summary>
         /// Form Load ///

@@ -7,16 +7,12 @@ namespace BiQuad
 	using System.Resources;
 	using System.Windows.Forms;
 
-	using BiQuad.Common;
-	using Syncfusion.Chart;
-	using Syncfusion.Windows.Forms;
-	using Syncfusion.Shared.Base;
 	using Syncfusion.Windows.Forms.Chart;
 
 	#endregion
 
-	#region Class BiQuadSCSMainForm_1
-	public partial class BiQuadSCSMainForm_1 : System.Windows.Forms.Form
+	#region Class BiQuadSCSMainForm
+	public partial class BiQuadSCSMainForm : System.Windows.Forms.Form
 	{
 		#region Private Methods
 		/// <summary>

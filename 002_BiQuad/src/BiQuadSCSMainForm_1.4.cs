@@ -9,16 +9,12 @@ using System.Drawing.Design;
 
 using System.Xml;
 
-using Filter_DatatypeLibrary;
-using ComplexLibrary;
 using CalteZa.Common;
 using CalteZa.Gde;
-using CalteZa.Gde.Parameters;
-using CalteZa.FSParsing;
 
 namespace BiQuad
 {
-    public partial class BiQuadSCSMainForm_1 : Form
+    public partial class BiQuadSCSMainForm : Form
     {
         /// <summary>
         /// Invoked on checked status change in all the filter's status check box

@@ -2,11 +2,8 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using D1xInterface;
 using BiQuad;
 using CalteZa.Gde;
-using CalteZa.TAS5508;
-using CalteZa.TAS5508.GUI;
 using System.Drawing.Drawing2D;
 using System.IO;
 using System.Globalization;
@@ -17,7 +14,7 @@ using Syncfusion.Windows.Forms.Chart;
 
 namespace BiQuad
 {
-    public partial class BiQuadSCSMainForm_1 : System.Windows.Forms.Form
+    public partial class BiQuadSCSMainForm : System.Windows.Forms.Form
     {
 
         /// <summary>

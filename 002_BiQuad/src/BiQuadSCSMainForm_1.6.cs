@@ -2,21 +2,12 @@ using System;
 using System.Drawing.Printing;
 using System.Collections;
 using System.Windows.Forms;
-using CommonGuiSupport;
-using CalteZa.BiQuadLibrary;
-using CalteZa.ScsCommonGUI;
-using ComplexLibrary;
-using FixedPointLibrary;
 using CalteZa.Gde;
-using CalteZa.Gde.BiQuadMath;
-using Syncfusion.Drawing;
-using Syncfusion.Chart;
-using Syncfusion.Chart.ChartUtility;
 
 
 namespace BiQuad
 {
-    public partial class BiQuadSCSMainForm_1 : System.Windows.Forms.Form
+    public partial class BiQuadSCSMainForm : System.Windows.Forms.Form
     {
         #region Write To GDE
 

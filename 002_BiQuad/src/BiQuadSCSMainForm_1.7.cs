@@ -5,13 +5,12 @@ using Syncfusion.Windows.Forms.Chart;
 using System.Resources;
 using System.Xml;
 using System.Text;
-using PlotSharp = Syncfusion.Windows.Forms.Chart;
 using Syncfusion.Drawing;
 using System.Drawing.Printing;
 
 namespace BiQuad
 {
-    public partial class BiQuadSCSMainForm_1 : Form
+    public partial class BiQuadSCSMainForm : Form
     {
         /// <summary>
         /// To print the Filter Data

@@ -2,18 +2,13 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Syncfusion.Drawing;
-using DapFixedPoint;
-using TAS55XX_GUI;
-using Syncfusion.ComponentModel;
-using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Chart;
-using Syncfusion.Windows.Forms.Chart.ComponentModel;
 using ComplexLibrary;
 
 
 namespace BiQuad
 {
-    public partial class BiQuadSCSMainForm_1 : System.Windows.Forms.Form
+    public partial class BiQuadSCSMainForm : System.Windows.Forms.Form
     {
 
         /// <summary>

@@ -5,13 +5,11 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Chart;
 
 //For Fixed Point Cal
-using DapFixedPoint;
 using CalteZa.Gde;
-using TAS55XX_GUI;
 
 namespace BiQuad
 {
-	public partial class BiQuadSCSMainForm_1 : System.Windows.Forms.Form
+	public partial class BiQuadSCSMainForm : System.Windows.Forms.Form
 	{
 		private void SetCustomPoints()
 		{

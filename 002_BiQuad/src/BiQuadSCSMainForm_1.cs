@@ -5,15 +5,11 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
-using Syncfusion.Drawing;
-using Syncfusion.Windows.Forms.Chart;
 
-using DapFixedPoint;
-using ComplexLibrary;
 
 namespace BiQuad
 {
-	public partial class BiQuadSCSMainForm_1 : Form
+	public partial class BiQuadSCSMainForm : Form
 	{
 		private void InitializeComponent ()
 		{
@@ -22,7 +18,7 @@ namespace BiQuad
             // Text, positions, sizes and fonts for most controls come from this resource manager,
             // keyed by control name, so renaming a control in code also needs its resource keys
             // renamed.
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager (typeof(BiQuadSCSMainForm_1));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager (typeof(BiQuadSCSMainForm));
             this.contextMenu2 = new System.Windows.Forms.ContextMenu ();
             this.FilterDataPrintMenu = new System.Windows.Forms.MenuItem ();
             this.mnuFilterDataPrintPreview = new System.Windows.Forms.MenuItem ();
@@ -761,7 +757,7 @@ namespace BiQuad
             // is resolved in reverse of this order.
             this.Controls.Add(this.graphPanel2);
             this.Controls.Add(this.filterDataPanel);
-            this.Name = "BiQuadSCSMainForm_1";
+            this.Name = "BiQuadSCSMainForm";
             // Form1_Load runs after this method completes, so it sees every control fully
             // configured.
             this.Load += new System.EventHandler(this.Form1_Load);
