@@ -486,6 +486,7 @@ namespace BiQuad
             this.printDocument1.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this.printDocument1_BeginPrint);
             this.trackBar1.GotFocus += new EventHandler(trackBar1_GotFocus);
             this.trackBar1.LostFocus += new EventHandler(trackBar1_LostFocus);
+            this.Closing += new CancelEventHandler(OnFormClosing);
         }
 
         private void InitializeDynamicComponents()
@@ -661,6 +662,16 @@ namespace BiQuad
             this.currentFocusedTextBox = null;
         }
        
+		/// <summary>
+		/// Mono validates every child, disabled ones included, when a form closes, where the .NET
+		/// Framework validates only the active control. OnFormClosing makes the parameter check
+		/// itself, so closing validates nothing more.
+		/// </summary>
+		public override bool ValidateChildren()
+		{
+			return true;
+		}
+
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
