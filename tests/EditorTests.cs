@@ -134,7 +134,9 @@ namespace BiQuad.Tests
         [Test]
         public void OkWritesAndCloses()
         {
-            SetRow(1, "Low Pass", "Butterworth 2", "2000", null, null, null);
+            SetRow(1, "Low Pass", "Butterworth 2", "1000", null, null, null);
+            Click("btnBiQuadApply");
+            Find<TextBox>("fcText1").Text = "2000";
             Click("btnBiQuadOk");
 
             Assert.IsTrue(editor.IsDisposed);

@@ -977,17 +977,19 @@ namespace BiQuad
 
         /// <summary>
         /// The form closes only when validation and the write both succeed. The recalculation flags
-        /// are cleared either way.
+        /// are cleared either way, before closing, so the close does not ask to save what was just
+        /// written.
         /// </summary>
         private void OnFilterDataOk(object sender, System.EventArgs e)
         {
-            if (FilterDataProcessing())
-            {
-                this.Close();
-            }
+            bool blnWritten = FilterDataProcessing();
             for (int i = 0; i < intNoOfFilters; i++)
             {
                 arrRecalculateFilter[i] = false;
+            }
+            if (blnWritten)
+            {
+                this.Close();
             }
         }
 
