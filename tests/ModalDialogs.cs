@@ -9,7 +9,8 @@ namespace BiQuad.Tests
     /// <summary>
     /// Answers the modal dialogs that open while it is in use, so that no test waits on one:
     /// a message box gets Answer and its caption and text are kept in Messages; a file dialog
-    /// gets FileName and its accept button; any other dialog is closed once it has painted.
+    /// gets FileName and its accept button; a print preview is shown to OnPreview and made
+    /// again; any dialog is closed once it has painted.
     /// </summary>
     internal sealed class ModalDialogs : IDisposable
     {
@@ -18,6 +19,7 @@ namespace BiQuad.Tests
         public readonly List<string> Messages = new List<string>();
         public DialogResult Answer = DialogResult.OK;
         public string FileName;
+        public Action<PrintPreviewDialog> OnPreview;
 
         public ModalDialogs()
         {
@@ -44,6 +46,13 @@ namespace BiQuad.Tests
                 }
                 else
                 {
+                    PrintPreviewDialog preview = form as PrintPreviewDialog;
+                    if (preview != null && OnPreview != null)
+                    {
+                        OnPreview(preview);
+                        preview.PrintPreviewControl.InvalidatePreview();
+                        preview.PrintPreviewControl.Refresh();
+                    }
                     form.Refresh();
                     form.DialogResult = DialogResult.Cancel;
                 }

@@ -476,14 +476,11 @@ namespace BiQuad
             this.chartControl2.ChartAreaPaint += new PaintEventHandler(chartControl2_ChartAreaPaint);
             this.chartControl3.ChartAreaPaint += new PaintEventHandler(chartControl3_ChartAreaPaint);
 
-              
-            // Preview and printing share the same BeginPrint and PrintPage handlers, so any change
-            // to those handlers affects preview and printed output alike.
-            this.printPreviewDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
-            this.printPreviewDocument.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this.printDocument1_BeginPrint);
 
-            this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
-            this.printDocument1.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this.printDocument1_BeginPrint);
+            // The print documents' BeginPrint and PrintPage handlers are subscribed once, in
+            // InitializeComponent.
+            this.chartControl1.ContextMenu = this.chartControl3.ContextMenu = this.contextMenu1;
+            this.filterDataPanel.ContextMenu = this.contextMenu2;
             this.trackBar1.GotFocus += new EventHandler(trackBar1_GotFocus);
             this.trackBar1.LostFocus += new EventHandler(trackBar1_LostFocus);
             this.Closing += new CancelEventHandler(OnFormClosing);

@@ -593,14 +593,20 @@ namespace BiQuad
         {
 
 
-            string strModulePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
-            strModulePath = strModulePath.Remove(0, 6);
+            // The URI's local path is the program folder on every system; cutting "file:/" from the
+            // text would leave a relative path on Linux.
+            string strModulePath = System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 
             try
             {
                 // The help page opens with the shell's default handler. A missing file or handler
-                // surfaces as an exception that is reported in a dialog.
-                System.Diagnostics.Process.Start(strModulePath + "\\ComponentCache\\Biquad_TI_v2\\Help\\biquad_component_help.html");
+                // surfaces as an exception that is reported in a dialog. Mono hands a document to
+                // no handler by itself, so on Unix the desktop's opener, xdg-open, is started.
+                string strHelpPage = System.IO.Path.Combine(strModulePath, "ComponentCache", "Biquad_TI_v2", "Help", "biquad_component_help.html");
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    System.Diagnostics.Process.Start("xdg-open", "\"" + strHelpPage + "\"");
+                else
+                    System.Diagnostics.Process.Start(strHelpPage);
             }
             catch (System.SystemException ex)
             {
