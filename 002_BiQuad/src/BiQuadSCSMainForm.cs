@@ -481,6 +481,10 @@ namespace BiQuad
             // InitializeComponent.
             this.chartControl1.ContextMenu = this.chartControl3.ContextMenu = this.contextMenu1;
             this.filterDataPanel.ContextMenu = this.contextMenu2;
+            this.chartControl1.KeyDown += new KeyEventHandler(chartControl1_KeyDown);
+            this.chartControl2.KeyDown += new KeyEventHandler(chartControl1_KeyDown);
+            this.chartControl3.KeyDown += new KeyEventHandler(chartControl1_KeyDown);
+            this.chartControl2.MouseDown += new MouseEventHandler(chartControl2_MouseDown);
             this.trackBar1.GotFocus += new EventHandler(trackBar1_GotFocus);
             this.trackBar1.LostFocus += new EventHandler(trackBar1_LostFocus);
             this.Closing += new CancelEventHandler(OnFormClosing);

@@ -621,13 +621,29 @@ namespace BiQuad
             frmEditForm.Show();
         }
 
+        /// <summary>
+        /// Sets the edited axis of the frequency chart on show from the axis dialog this editor
+        /// opened, in the units its labels show: Hz, held as log10 on the logarithmic axis, or dB.
+        /// An empty box keeps the current value.
+        /// </summary>
         private void AxisEditForm_myEvent(string strMin, string strMax)
         {
-            double dblMax;
+            if (frmEditForm == null || !frmEditForm.Visible)
+                return;
+            Syncfusion.Windows.Forms.Chart.ChartControl chart = mnuFrequencyLogScale.Checked ? chartControl1 : chartControl3;
+            Syncfusion.Windows.Forms.Chart.ChartAxis axis = frmEditForm.Axis == "X" ? chart.PrimaryXAxis : chart.PrimaryYAxis;
+            bool blnLog = chart == chartControl1 && axis == chart.PrimaryXAxis;
+            double dblMin, dblMax;
             if (strMax != "")
-                dblMax = Convert.ToDouble(strMax);
+                dblMax = blnLog ? Math.Log10(Convert.ToDouble(strMax)) : Convert.ToDouble(strMax);
             else
-                dblMax = chartControl1.PrimaryXAxis.Range.Max;
+                dblMax = axis.Range.Max;
+            if (strMin != "")
+                dblMin = blnLog ? Math.Log10(Convert.ToDouble(strMin)) : Convert.ToDouble(strMin);
+            else
+                dblMin = axis.Range.Min;
+            axis.Range = new Syncfusion.Windows.Forms.Chart.MinMaxInfo(dblMin, dblMax, axis.Range.Interval);
+            chart.Redraw(true);
         }
 
     }
