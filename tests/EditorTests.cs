@@ -131,7 +131,7 @@ namespace BiQuad.Tests
             Assert.That(peak, Is.InRange(5.0, 6.0));
         }
 
-        [Test]
+        [Test, SetCulture("de-DE")]
         public void OkWritesAndCloses()
         {
             SetRow(1, "Low Pass", "Butterworth 2", "1000", null, null, null);
@@ -174,7 +174,7 @@ namespace BiQuad.Tests
             Assert.IsTrue(q.Enabled && !q.ReadOnly);
             Find<ComboBox>("filterSubType0").SelectedItem = "Butterworth 2";
             Assert.IsTrue(q.Enabled && q.ReadOnly);
-            Assert.AreEqual("0.707", q.Text);
+            Assert.AreEqual(0.707, double.Parse(q.Text));
         }
 
         [Test]

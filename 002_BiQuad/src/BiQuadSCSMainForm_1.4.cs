@@ -511,8 +511,9 @@ namespace BiQuad
                     {
                         arrPbrText[i].Text = "";
                         // Butterworth 2 uses a fixed Q of 0.707. The box is enabled so the value
-                        // is visible and saved, but it is read-only.
-                        arrQText[i].Text = "0.707";
+                        // is visible and saved, but it is read-only. The value is written in the
+                        // current culture, in which the Q check parses it.
+                        arrQText[i].Text = 0.707.ToString();
                         arrFcText[i].Enabled = true;
                         arrFcText[i].Text = "";
                         arrQText[i].Enabled = true;
@@ -523,7 +524,7 @@ namespace BiQuad
                     {
                         arrPbrText[i].Text = "";
                         // Bessel 2 uses a fixed Q of 0.58, shown read-only for the same reason.
-                        arrQText[i].Text = "0.58";
+                        arrQText[i].Text = 0.58.ToString();
                         arrFcText[i].Text = "";
                         arrFcText[i].Enabled = true;
                         arrPbrText[i].Enabled = false;
@@ -588,7 +589,7 @@ namespace BiQuad
                     case ("Butterworth 2"):
                         {
                             txtGraphFrequency.Text = "";
-                            txtGraphQ.Text = "0.707";
+                            txtGraphQ.Text = 0.707.ToString();
                             txtGraphFrequency.Enabled = true;
                             txtGraphQ.Enabled = true;
                             txtGraphQ.ReadOnly = true;
@@ -596,7 +597,7 @@ namespace BiQuad
                         }
                     case ("Bessel 2"):
                         {
-                            txtGraphQ.Text = "0.58";
+                            txtGraphQ.Text = 0.58.ToString();
                             txtGraphFrequency.Text = "";
                             txtGraphFrequency.Enabled = true;
                             txtGraphQ.Enabled = true;

@@ -551,7 +551,7 @@ namespace BiQuad
 						}
 					case "Butterworth 2":
 						{
-							this.txtGraphQ.Text = "0.707";
+							this.txtGraphQ.Text = 0.707.ToString();
 							txtGraphFrequency.Enabled = true;
 							this.txtGraphQ.Enabled = true;
 							txtGraphQ.ReadOnly = true;
@@ -559,7 +559,7 @@ namespace BiQuad
 						}
 					case "Bessel 2":
 						{
-							this.txtGraphQ.Text = "0.58";
+							this.txtGraphQ.Text = 0.58.ToString();
 							txtGraphFrequency.Enabled = true;
 							this.txtGraphQ.Enabled = true;
 							txtGraphQ.ReadOnly = true;
