@@ -475,10 +475,6 @@ namespace BiQuad
             this.chartControl1.ChartAreaPaint += new PaintEventHandler(chartControl1_ChartAreaPaint);
             this.chartControl2.ChartAreaPaint += new PaintEventHandler(chartControl2_ChartAreaPaint);
             this.chartControl3.ChartAreaPaint += new PaintEventHandler(chartControl3_ChartAreaPaint);
-
-
-            // The print documents' BeginPrint and PrintPage handlers are subscribed once, in
-            // InitializeComponent.
             this.chartControl1.ContextMenu = this.chartControl3.ContextMenu = this.contextMenu1;
             this.filterDataPanel.ContextMenu = this.contextMenu2;
             this.chartControl1.KeyDown += new KeyEventHandler(chartControl1_KeyDown);
