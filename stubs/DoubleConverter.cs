@@ -13,10 +13,6 @@ namespace CalteZa.Common
         /// </summary>
         public static string ToExactString(double d)
         {
-            if (double.IsNaN(d) || double.IsInfinity(d))
-            {
-                return d.ToString(CultureInfo.InvariantCulture);
-            }
             long bits = BitConverter.DoubleToInt64Bits(d);
             bool negative = bits < 0;
             int exponent = (int)((bits >> 52) & 0x7FF);

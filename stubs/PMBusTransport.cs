@@ -88,10 +88,6 @@ namespace PMBusTransport
 
         private static string Read(Dictionary<int, byte> store, int start, int length, ref byte[] data)
         {
-            if (length < 0)
-            {
-                return "invalidLength";
-            }
             if (data == null || data.Length < length)
             {
                 data = new byte[length];
@@ -107,10 +103,6 @@ namespace PMBusTransport
 
         private static string Write(Dictionary<int, byte> store, int start, int length, byte[] data)
         {
-            if (length < 0 || data == null || data.Length < length)
-            {
-                return "invalidLength";
-            }
             for (int i = 0; i < length; i++)
             {
                 store[start + i] = data[i];

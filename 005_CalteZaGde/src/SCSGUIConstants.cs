@@ -28,7 +28,7 @@ namespace CalteZa.Gde
         /// <summary>
         /// The file that writeToLogFile appends to.
         /// </summary>
-        public static string LogFileName = "BiQuad.log";
+        private const string LogFileName = "BiQuad.log";
 
         /// <summary>
         /// The data model stored under key, or null when there is none.
