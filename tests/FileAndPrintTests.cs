@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing.Printing;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -172,6 +174,18 @@ namespace BiQuad.Tests
 
             CollectionAssert.AreEqual(new[] { "log, more", "linear, more", "phase, last" }, pages);
             StringAssert.Contains("Notch", File.ReadAllText(Path.Combine(TestContext.CurrentContext.TestDirectory, "tmpGDE.xml")));
+        }
+
+        [Test]
+        public void PrintAfterPreviewUsesTheDocumentsOwnController()
+        {
+            PrintDocument document = (PrintDocument)typeof(BiQuadSCSMainForm)
+                .GetField("printDocument1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+            PrintController before = document.PrintController;
+            dialogs.OnPreview = delegate { };
+            Find<Panel>(editor, "filterDataPanel").ContextMenu.MenuItems[0].MenuItems[0].PerformClick();
+
+            Assert.AreSame(before, document.PrintController);
         }
 
         [Test]

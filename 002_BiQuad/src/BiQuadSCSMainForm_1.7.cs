@@ -379,7 +379,10 @@ namespace BiQuad
                 printPreviewDocument = printDocument1;
                 printPreviewDialog1.FormBorderStyle = FormBorderStyle.Fixed3D;
                 printPreviewDialog1.Document = printPreviewDocument;
+                // Mono's preview leaves its own controller on the document; later prints need theirs back.
+                System.Drawing.Printing.PrintController controller = printPreviewDocument.PrintController;
                 printPreviewDialog1.ShowDialog();
+                printPreviewDocument.PrintController = controller;
             }
             catch (Exception ex)
             { MessageBox.Show(ex.Message, "BiQuad Message"); }

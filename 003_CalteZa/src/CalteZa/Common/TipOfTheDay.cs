@@ -121,7 +121,7 @@ namespace CalteZa.Common
             string exePath = System.IO.Path.GetDirectoryName(new Uri(a.CodeBase).LocalPath);
             // The tips file sits beside the assembly and is named after the enum member, e.g. GDE
             // reads "GDE_tips.txt". Its content is XML for Tips despite the extension.
-            fileName = exePath + "\\" + Enum.GetName(typeof(TipType), tipType) + "_tips.txt";
+            fileName = System.IO.Path.Combine(exePath, Enum.GetName(typeof(TipType), tipType) + "_tips.txt");
         }
 
         private void ReadTips()
