@@ -177,14 +177,18 @@ namespace BiQuad.Tests
         }
 
         [Test]
-        public void PrintAfterPreviewUsesTheDocumentsOwnController()
+        public void PreviewAndPrintEachLeaveTheDocumentsOwnController()
         {
             PrintDocument document = (PrintDocument)typeof(BiQuadSCSMainForm)
                 .GetField("printDocument1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
             PrintController before = document.PrintController;
             dialogs.OnPreview = delegate { };
-            Find<Panel>(editor, "filterDataPanel").ContextMenu.MenuItems[0].MenuItems[0].PerformClick();
+            dialogs.PressOk = true;
+            Menu print = Find<Panel>(editor, "filterDataPanel").ContextMenu.MenuItems[0];
+            print.MenuItems[0].PerformClick();
+            Assert.AreSame(before, document.PrintController);
 
+            print.MenuItems[1].PerformClick();
             Assert.AreSame(before, document.PrintController);
         }
 

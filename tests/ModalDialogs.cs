@@ -9,8 +9,8 @@ namespace BiQuad.Tests
     /// <summary>
     /// Answers the modal dialogs that open while it is in use, so that no test waits on one:
     /// a message box gets Answer and its caption and text are kept in Messages; a file dialog
-    /// gets FileName and its accept button; a print preview is shown to OnPreview and made
-    /// again; any dialog is closed once it has painted.
+    /// gets FileName and its accept button; with PressOk any other dialog's OK is pressed; a
+    /// print preview is shown to OnPreview and made again; any dialog is closed once it has painted.
     /// </summary>
     internal sealed class ModalDialogs : IDisposable
     {
@@ -19,6 +19,7 @@ namespace BiQuad.Tests
         public readonly List<string> Messages = new List<string>();
         public DialogResult Answer = DialogResult.OK;
         public string FileName;
+        public bool PressOk;
         public Action<PrintPreviewDialog> OnPreview;
 
         public ModalDialogs()
@@ -43,6 +44,10 @@ namespace BiQuad.Tests
                 {
                     fileName.Text = FileName;
                     form.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                }
+                else if (PressOk && form.AcceptButton != null)
+                {
+                    ((Button)form.AcceptButton).PerformClick();
                 }
                 else
                 {

@@ -506,12 +506,15 @@ namespace BiQuad
             {
 
                 printDialog1.Document = printDocument1;
+                // Mono's print dialog leaves its own controller on the document; a later preview needs the document's back.
+                System.Drawing.Printing.PrintController controller = printDocument1.PrintController;
 
                 if (printDialog1.ShowDialog() == DialogResult.OK)
                 {
                     // Print raises PrintPage once per page until HasMorePages is false.
                     printDocument1.Print();
                 }
+                printDocument1.PrintController = controller;
 
             }
             catch (Exception ex)
