@@ -14,6 +14,30 @@ namespace BiQuad.Tests
         }
 
         [Test]
+        public void MultiplyNegativeValues()
+        {
+            Assert.AreEqual("3.0", (new DapLongFixed("-1.5") * -2L).ToString());
+            Assert.AreEqual("3.0", (new DapShortFixed("-1.5") * -2).ToString());
+            Assert.AreEqual("3.0", (new DapShortFixed_9_23("-1.5") * -2).ToString());
+            Assert.AreEqual("-3.0", (new DapShortFixed_9_23("-1.5") * 2).ToString());
+        }
+
+        [Test]
+        public void MultiplyPastTheRangeThrows()
+        {
+            Assert.Throws<System.OverflowException>(() => { DapLongFixed product = new DapLongFixed("1.0") * (1L << 25); });
+        }
+
+        [Test]
+        public void PackedWordAndNullComparisons()
+        {
+            Assert.AreEqual(260046848u, ((FixedPoint)new DapShortFixed("-1.0")).ToUInt());
+            Assert.IsFalse(new DapLongFixed("1.0").Equals(null));
+            Assert.IsFalse(new DapLongFixed("1.0") == null);
+            Assert.IsTrue(new DapLongFixed("1.0") != null);
+        }
+
+        [Test]
         public void DivideMinimum9_23IsNegative()
         {
             Assert.AreEqual(-256, new DapShortFixed_9_23("-256.0") / new DapShortFixed_9_23("1.0"));

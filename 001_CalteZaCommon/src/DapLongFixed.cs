@@ -163,24 +163,34 @@ namespace CalteZa.Common
                 neg = true;
             }
 
-            Int64 d1Value = Convert.ToInt64(d1.ToULong());
+            // ToULong sign-extends, so the cast gives the signed packed value.
+            Int64 d1Value = (Int64)d1.ToULong();
+
+            // With the sign of n2 put back, the product must lie in the range; else the packed
+            // value would wrap to a wrong one.
+            Int64 signedProduct = checked(d1Value * (neg ? -n2 : n2));
+            if (signedProduct < ((Int64)MinWhole << numLongFractionBits) || signedProduct > ((Int64)MaxWhole << numLongFractionBits) + MaxFraction)
+            {
+                throw new OverflowException("The product is outside the range of the type.");
+            }
 
             Int64 productValue = Convert.ToInt64(d1Value * n2);
 
-            // The product is read back as a packed 48-bit pattern, so the Int64 constructor's
-            // range checks decide whether it is valid.
+            // The product is read back as a packed 48-bit pattern through the Int64 constructor.
             DapLongFixed productFp = new DapLongFixed(productValue);
 
             // 0x800000000000 (2^47) reads as -16777216.0, as the tests on 140737488355328 show.
-            // Prefixing it with another "-" would give text that does not parse. So a product that
-            // lands there, such as 0.25 * -67108864, is returned as is.
+            // Its magnitude does not parse. So a product that lands there, such as
+            // 0.25 * -67108864, is returned as is.
             if (neg)
             {
                 // the sign bit isn't true fixed point so we don't
                 // have a 2's complement for the minimum value
                 if (productFp != new DapLongFixed(0x800000000000))
                 {
-                    productFp = new DapLongFixed("-" + productFp.ToString());
+                    // A negative product, from a negative d1, loses its sign instead.
+                    String productText = productFp.ToString();
+                    productFp = new DapLongFixed(productText.StartsWith("-") ? productText.Substring(1) : "-" + productText);
                 }
             }            
 

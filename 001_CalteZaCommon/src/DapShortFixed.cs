@@ -231,9 +231,16 @@ namespace CalteZa.Common
                 negativeResult = true;
             }
             
-            // Convert.ToInt32 throws OverflowException when the unsigned word is above
-            // Int32.MaxValue.
-            int d1Conv = Convert.ToInt32(d1.ToUInt());
+            // The unsigned word is read back as a signed Int32, so a negative value stays negative.
+            int d1Conv = (int)d1.ToUInt();
+
+            // With the sign of n2 put back, the product must lie in the range; else the word
+            // would wrap to a wrong value.
+            long signedProduct = (long)d1.ToULong() * (negativeResult ? -(long)n2 : n2);
+            if (signedProduct < ((long)MinWhole << numShortFractionBits) || signedProduct > ((long)MaxWhole << numShortFractionBits) + MaxFraction)
+            {
+                throw new OverflowException("The product is outside the range of the type.");
+            }
 
             // Multiplying the raw word by a whole number scales the value directly. For example,
             // 0.25 is 0x200000, times 5 gives 0xA00000, which is 1.25.
@@ -244,8 +251,10 @@ namespace CalteZa.Common
             // The word 0x80000000 reads as -256.0, whose text already carries a sign.
             if (negativeResult && (calculatedResult != new DapShortFixed_9_23(Int32.MinValue)))
             {
-                // Negation works through the text form by prefixing "-".
-                calculatedResult = new DapShortFixed_9_23("-" + calculatedResult.ToString());
+                // Negation works through the text form by prefixing "-", or by dropping the "-"
+                // of a negative product.
+                string resultText = calculatedResult.ToString();
+                calculatedResult = new DapShortFixed_9_23(resultText.StartsWith("-") ? resultText.Substring(1) : "-" + resultText);
             }
 
             return calculatedResult;
@@ -887,6 +896,14 @@ namespace CalteZa.Common
             // Convert.ToInt32 does not throw here.
             int d1Conv = Convert.ToInt32(d1.ToUInt());
 
+            // With the sign of n2 put back, the product must lie in the range; else the 28-bit
+            // word would wrap to a wrong value.
+            long signedProduct = (long)d1.ToULong() * (negativeResult ? -(long)n2 : n2);
+            if (signedProduct < ((long)MinWhole << numShortFractionBits) || signedProduct > ((long)MaxWhole << numShortFractionBits) + MaxFraction)
+            {
+                throw new OverflowException("The product is outside the range of the type.");
+            }
+
             // Multiplying the raw word by a whole number scales the value directly. For example,
             // 0.25 is 0x200000, times 5 gives 0xA00000, which is 1.25.
             int result = Convert.ToInt32(d1Conv * n2);
@@ -900,8 +917,9 @@ namespace CalteZa.Common
             if (negativeResult && (calculatedResult != new DapShortFixed(0x08000000)))
             {
                 // Negation works through the text form by prefixing "-". For example, 1.25 becomes
-                // "-1.25".
-                calculatedResult = new DapShortFixed("-" + calculatedResult.ToString());
+                // "-1.25", and a negative product such as -3.0 becomes "3.0".
+                string resultText = calculatedResult.ToString();
+                calculatedResult = new DapShortFixed(resultText.StartsWith("-") ? resultText.Substring(1) : "-" + resultText);
             }
 
             return calculatedResult;

@@ -287,12 +287,12 @@ namespace CalteZa.Common {
         /// </returns>
         public uint ToUInt ()
         {
-            // A negative whole part fills the bits above the packed width with ones in the int,
-            // and these carry into the uint.
+            // A negative whole part fills the bits above the packed width with ones in the int;
+            // the mask clears them, so -1.0 with 5 whole bits gives 0xF800000.
             int result = Whole;
             result <<= numFractionBits;
             result  |= Fraction;
-            return (uint)result;
+            return (uint)(result & (int)((1L << (numWholeBits + numFractionBits)) - 1));
         }
 
         /// <summary>
@@ -352,6 +352,8 @@ namespace CalteZa.Common {
         /// </summary>
         public static bool operator == (FixedPoint fp1, FixedPoint fp2)
         {
+            if ((object)fp1 == null || (object)fp2 == null)
+                return (object)fp1 == (object)fp2;
             return (Comparison (fp1, fp2) == 0);
         }
 
@@ -360,6 +362,8 @@ namespace CalteZa.Common {
         /// </summary>
         public static bool operator != (FixedPoint fp1, FixedPoint fp2)
         {
+            if ((object)fp1 == null || (object)fp2 == null)
+                return (object)fp1 != (object)fp2;
             return (Comparison (fp1, fp2) != 0);
         }
 
@@ -368,7 +372,7 @@ namespace CalteZa.Common {
         /// </summary>
         public override bool Equals (object obj)
         {
-            // A non-FixedPoint argument becomes null here and goes to the == operator.
+            // A non-FixedPoint argument becomes null here, and the == operator gives false.
             FixedPoint fp = obj as FixedPoint;
             return (this == fp);
         }
