@@ -57,21 +57,39 @@ namespace BiQuad.Tests
             Assert.AreEqual("hidden line", reader.ReadLine());
             Assert.AreEqual(".endencrypt", reader.ReadLine());
             reader.Close();
+
+            // Disposing flushes and releases; the last hidden line has no line end.
+            string unended = Path.Combine(folder, "unended.txt");
+            using (EncryptedStreamWriter writer2 = new EncryptedStreamWriter(unended))
+            {
+                writer2.Write(".encrypt(12345678901234567890123456789012)\r\nlast line");
+                writer2.Write(".endencrypt\r\n");
+                writer2.WriteLine();
+            }
+            StringAssert.EndsWith(".endencrypt\r\n" + Environment.NewLine, File.ReadAllText(unended));
+            using (EncryptedStreamReader reader2 = new EncryptedStreamReader(unended))
+            {
+                reader2.ReadLine();
+                Assert.AreEqual("last line", reader2.ReadLine());
+            }
+            File.Open(unended, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
         }
 
         [Test]
         public void CommandFileWritesEachLineToTheTransport()
         {
             I2CCommandFile commands = new I2CCommandFile(new StringReader(
-                "! set up\nX40 01 02\n01 44 05\n02 48 06\t07\nD 0\n"), "36");
+                "! set up\nX40 01 02\nX4A0304\n01 44 05\n02 48 06\t07\nD 0\n"), "36");
             commands.Execute();
 
             Assert.AreEqual(
                 "Writing I²C(0x40):  01 02 ... success\r\n" +
+                "Writing I²C(0x4a):  03 04 ... success\r\n" +
                 "Writing I²C(0x44):  05 ... success\r\n" +
                 "Writing I²C(0x48):  06 07 ... success\r\n" +
                 "Delay 0 seconds\r\n", commands.Output);
             CollectionAssert.AreEqual(new byte[] { 1, 2 }, ReadDevice(0x36, 0x40, 2));
+            CollectionAssert.AreEqual(new byte[] { 3, 4 }, ReadDevice(0x36, 0x4A, 2));
             CollectionAssert.AreEqual(new byte[] { 5 }, ReadDevice(0x36, 0x44, 1));
             CollectionAssert.AreEqual(new byte[] { 6, 7 }, ReadDevice(0x36, 0x48, 2));
         }

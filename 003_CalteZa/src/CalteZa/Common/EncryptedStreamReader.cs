@@ -57,7 +57,7 @@ namespace CalteZa.Common
                     if (endmatch.Success)
                     {
                         byte[] ciphertextBytes = Convert.FromBase64String(encryptedString);
-                        plainString = Encoding.ASCII.GetString(encAlg.CreateDecryptor().TransformFinalBlock
+                        plainString = Encoding.UTF8.GetString(encAlg.CreateDecryptor().TransformFinalBlock
                             (ciphertextBytes, 0, ciphertextBytes.Length));
 
                         int i;
@@ -73,7 +73,7 @@ namespace CalteZa.Common
                                 idx += 2;
                             }
                             contents.Add(plainString.Substring(0, idx - 2));
-                            plainString = plainString.Substring(idx);
+                            plainString = plainString.Substring(Math.Min(idx, plainString.Length));
                         }
                         contents.Add(line);
                         string s = string.Format(".sync({0})", suffix - i - 1);
@@ -110,6 +110,10 @@ namespace CalteZa.Common
                     }
                     contents.Add(line);
                 }
+            }
+            if (encrypting)
+            {
+                throw new EncryptException(".endencrypt missing", lineNum);
             }
             contentsFilled = true;
             curStringIndex = 0;
@@ -173,6 +177,15 @@ namespace CalteZa.Common
         public override void Close()
         {
             internalStreamReader.Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                internalStreamReader.Close();
+            }
+            base.Dispose(disposing);
         }
         
         [TestFixture]

@@ -143,7 +143,7 @@ namespace CalteZa.Common
                         {
                             throw new ArgumentException(".endencrypt found without matching .encrypt");
                         }
-                        byte[] b = Encoding.ASCII.GetBytes(plainString);
+                        byte[] b = Encoding.UTF8.GetBytes(plainString);
                         encryptedString = Convert.ToBase64String(
                             encAlg.CreateEncryptor().TransformFinalBlock(b, 0, b.Length));
                         encrypting = false;
@@ -171,9 +171,28 @@ namespace CalteZa.Common
             Write(s + "\r\n");
         }
 
+        public override void Write(char value)
+        {
+            Write(value.ToString());
+        }
+
+        public override void Write(char[] buffer, int index, int count)
+        {
+            Write(new string(buffer, index, count));
+        }
+
         public override void Close()
         {
             internalStreamWriter.Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                internalStreamWriter.Close();
+            }
+            base.Dispose(disposing);
         }
 
         public override void Flush()

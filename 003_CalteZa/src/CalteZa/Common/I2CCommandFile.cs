@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using CalteZa.Common;
@@ -127,8 +128,9 @@ namespace CalteZa.Common
                                  System.Globalization.NumberStyles.HexNumber);
                     string dataBytes = xCmdMatch.Groups["data"].ToString();
 
-                    // Convert data to byte array firs
-                    string[] splitBytes = dataBytes.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    // Convert data to byte array firs: each two-digit pair is a byte, with or
+                    // without whitespace between pairs.
+                    string[] splitBytes = Regex.Matches(dataBytes, "[a-fA-F0-9]{2}").Cast<Match>().Select(m => m.Value).ToArray();
                     byte[] dataList = new byte[splitBytes.Length];
 
                     // Convert bytes to ints
@@ -199,11 +201,10 @@ namespace CalteZa.Common
                     byte iicDevAddr = byte.Parse(ini02CmdMatch.Groups["address"].ToString(),
                                  System.Globalization.NumberStyles.HexNumber);
                     string dataBytes = ini02CmdMatch.Groups["data"].ToString();
-                    // Unlike the X branch, tabs also separate bytes here.
-                    string delim = " \t";
 
-                    // Convert data to byte array firs
-                    string[] splitBytes = dataBytes.Trim().Split(delim.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                    // Convert data to byte array firs: each two-digit pair is a byte, as in the X
+                    // branch.
+                    string[] splitBytes = Regex.Matches(dataBytes, "[a-fA-F0-9]{2}").Cast<Match>().Select(m => m.Value).ToArray();
                     byte[] dataList = new byte[splitBytes.Length];
 
                     // Convert bytes to ints

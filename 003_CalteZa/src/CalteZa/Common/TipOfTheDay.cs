@@ -134,11 +134,12 @@ namespace CalteZa.Common
             // entities.
             settings.DtdProcessing = DtdProcessing.Prohibit;
             settings.XmlResolver = null;
+            // The reader closes the file when it is disposed, also when the content is malformed.
+            settings.CloseInput = true;
             using (XmlReader reader = XmlReader.Create(fs, settings))
             {
                 tips = (Tips)serializer.Deserialize(reader);
             }
-            // XmlReader.Create leaves the stream open by default, so it is closed here.
             fs.Close();
 
         }
