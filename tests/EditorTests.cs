@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Numerics;
 using System.Threading;
@@ -72,14 +73,22 @@ namespace BiQuad.Tests
         }
 
         /// <summary>
+        /// A coefficient as the model holds it, with a point in every culture.
+        /// </summary>
+        private static double Value(BiquadDataModel.PropertyTable model, string name)
+        {
+            return double.Parse(model[name], CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
         /// The response in dB and degrees at f of the coefficients a model holds, where the
         /// stored A1 and A2 enter the denominator as 1 - A1 z^-1 - A2 z^-2.
         /// </summary>
         private static Complex Response(BiquadDataModel.PropertyTable model, double f, double fs)
         {
             Complex z1 = Complex.Exp(new Complex(0, -2 * Math.PI * f / fs));
-            Complex num = double.Parse(model["B0"]) + double.Parse(model["B1"]) * z1 + double.Parse(model["B2"]) * z1 * z1;
-            Complex den = 1 - double.Parse(model["A1"]) * z1 - double.Parse(model["A2"]) * z1 * z1;
+            Complex num = Value(model, "B0") + Value(model, "B1") * z1 + Value(model, "B2") * z1 * z1;
+            Complex den = 1 - Value(model, "A1") * z1 - Value(model, "A2") * z1 * z1;
             return num / den;
         }
 
@@ -129,6 +138,11 @@ namespace BiQuad.Tests
                 peak = Math.Max(peak, log.Series[0].Points[i].YValues[0]);
             }
             Assert.That(peak, Is.InRange(5.0, 6.0));
+
+            Find<CheckBox>("filterStatus0").Checked = false;
+            Click("btnBiQuadApply");
+            Assert.AreEqual("1.0", Model("Rate48", 1)["B0"]);
+            Assert.AreEqual("1.0", Model("Rate96", 1)["B0"]);
         }
 
         [Test, SetCulture("de-DE")]
@@ -175,6 +189,11 @@ namespace BiQuad.Tests
             Find<ComboBox>("filterSubType0").SelectedItem = "Butterworth 2";
             Assert.IsTrue(q.Enabled && q.ReadOnly);
             Assert.AreEqual(0.707, double.Parse(q.Text));
+
+            SetRow(0, "EQ", null, "1000", "6", "100", null);
+            q.Text = "1.";
+            Assert.AreEqual("1.", q.Text);
+            Assert.AreEqual("1000", Find<TextBox>("bwText0").Text);
         }
 
         [Test]
@@ -243,6 +262,8 @@ namespace BiQuad.Tests
         public void OpensOnModelsThatHoldFilters()
         {
             SetRow(3, "High Pass", "Variable Q 2", "150", null, null, "2");
+            Find<CheckBox>("filterStatus1").Checked = false;
+            Find<CheckBox>("filterStatus4").Checked = false;
             Click("btnBiQuadOk");
 
             using (BiQuadSCSMainForm reopened = new BiQuadSCSMainForm(Program.NumberOfFilters))
@@ -254,6 +275,12 @@ namespace BiQuad.Tests
                 Assert.AreEqual("Variable Q 2", ((ComboBox)reopened.Controls.Find("filterSubType3", true)[0]).SelectedItem);
                 Assert.AreEqual("150", reopened.Controls.Find("fcText3", true)[0].Text);
                 Assert.AreEqual("2", reopened.Controls.Find("qText3", true)[0].Text);
+                // The unchecked filters' curves keep the positions they were built with.
+                foreach (string chart in new[] { "chartControl1", "chartControl3", "chartControl2" })
+                {
+                    ChartControl control = (ChartControl)reopened.Controls.Find(chart, true)[0];
+                    Assert.AreEqual(control.Series[2].Points[50].X, control.Series[5].Points[50].X, chart);
+                }
             }
         }
 

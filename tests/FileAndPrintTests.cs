@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -107,8 +108,28 @@ namespace BiQuad.Tests
                     CollectionAssert.AreEqual(Row(editor, row), Row(loaded, row), "row " + row);
                 }
                 Assert.IsFalse(Find<CheckBox>(loaded, "chkCheckAllStatus").Checked);
+
+                // A file with fewer filters leaves no earlier filter in the rows past it.
+                string one = Path.Combine(folder, "one.1EQ");
+                File.WriteAllText(one, "<BQ1Filter><FilterName>BQ1</FilterName><FiltersSaved>1</FiltersSaved><FilterInfo><Filter1>" +
+                    "<FilterChecked>True</FilterChecked><FilterType>Notch</FilterType><FilterSubType></FilterSubType><Frequency>500</Frequency>" +
+                    "<Gain></Gain><BandWidth>50</BandWidth><Q>10</Q><PassBandRipple></PassBandRipple></Filter1>" +
+                    "<CheckedAllStatus>True</CheckedAllStatus></FilterInfo></BQ1Filter>");
+                dialogs.FileName = one;
+                Click(loaded, "btnFileLoadData");
+                Assert.AreEqual("Notch", Find<ComboBox>(loaded, "filterType0").SelectedItem);
+                Assert.AreEqual("AllPass", Find<ComboBox>(loaded, "filterType1").SelectedItem);
+                Assert.AreEqual("", Find<TextBox>(loaded, "fcText1").Text);
             }
             CollectionAssert.IsEmpty(dialogs.Messages);
+        }
+
+        [Test]
+        public void SaveIntoAMissingFolderShowsWhy()
+        {
+            dialogs.FileName = Path.Combine(folder, "missing", "set");
+            Click(editor, "btnFileSave");
+            StringAssert.StartsWith("BiQuad Message: Could not find a part of the path", dialogs.Messages.Single());
         }
 
         [Test]

@@ -81,6 +81,26 @@ namespace BiQuad.Tests
         }
 
         [Test]
+        public void PickingAnotherPointKeepsAnEarlierRowsRefusedValue()
+        {
+            Find<ComboBox>("filterType1").SelectedItem = "EQ";
+            Find<TextBox>("fcText1").Text = "5000";
+            Find<TextBox>("gainText1").Text = "-6";
+            Find<TextBox>("bwText1").Text = "300";
+            Find<Button>("btnBiQuadApply").PerformClick();
+            Mouse("OnMouseDown", 1000, 6);
+            Mouse("OnMouseUp", 1000, 6);
+            Find<TextBox>("fcText0").Text = "30000";
+            editor.ValidateChildren(ValidationConstraints.Enabled);
+
+            Mouse("OnMouseDown", 5000, -6);
+            Mouse("OnMouseUp", 5000, -6);
+            Assert.AreEqual("2", Find<Label>("lblGraphFilterNo").Text);
+            Find<Button>("btnBiQuadApply").PerformClick();
+            CollectionAssert.Contains(dialogs.Messages, "Filter Parameter Error: Invalid Parameters in the filter :1");
+        }
+
+        [Test]
         public void GraphApplyWritesTheGraphEditorIntoTheRow()
         {
             Mouse("OnMouseDown", 1000, 6);

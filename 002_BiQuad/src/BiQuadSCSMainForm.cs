@@ -148,6 +148,11 @@ namespace BiQuad
         private double dblCurrentSampleFrequency;
         
         private bool blnFilterDataEdit;
+        /// <summary>
+        /// Set while the Q or bandwidth handler writes the other box, so that box's handler does
+        /// not write back into the one being typed in.
+        /// </summary>
+        private bool blnDerivingQOrBandwidth;
         
         bool blnZoomingChecked;
 

@@ -5,6 +5,7 @@ namespace BiQuad
 	using System.Windows.Forms;
 	using System.Drawing;
 	using System.Drawing.Drawing2D;
+	using System.Globalization;
 	using System.Reflection;
 	using CalteZa;
 	using CalteZa.Gde;
@@ -91,11 +92,11 @@ namespace BiQuad
 				// Coefficients are written as fixed-point text with ten decimals, for example 1.5
 				// becomes "1.5000000000"; A0 is never written, so only B0, B1, B2, A1 and A2 are
 				// kept per instance.
-				objDataModel.dModel.propNameValuePair["B0"] = intFltrB0.ToString("F10");
-				objDataModel.dModel.propNameValuePair["B1"] = intFltrB1.ToString("F10");
-				objDataModel.dModel.propNameValuePair["B2"] = intFltrB2.ToString("F10");
-				objDataModel.dModel.propNameValuePair["A1"] = intFltrA1.ToString("F10");
-				objDataModel.dModel.propNameValuePair["A2"] = intFltrA2.ToString("F10");
+				objDataModel.dModel.propNameValuePair["B0"] = intFltrB0.ToString("F10", CultureInfo.InvariantCulture);
+				objDataModel.dModel.propNameValuePair["B1"] = intFltrB1.ToString("F10", CultureInfo.InvariantCulture);
+				objDataModel.dModel.propNameValuePair["B2"] = intFltrB2.ToString("F10", CultureInfo.InvariantCulture);
+				objDataModel.dModel.propNameValuePair["A1"] = intFltrA1.ToString("F10", CultureInfo.InvariantCulture);
+				objDataModel.dModel.propNameValuePair["A2"] = intFltrA2.ToString("F10", CultureInfo.InvariantCulture);
 
 			}
 			catch (Exception ex)
@@ -456,11 +457,11 @@ namespace BiQuad
 				objDataModel = SCSGUIConstants.getBiquadDataModel(strMyInstance);
 				if (objDataModel != null)
 				{
-					objDataModel.dModel.propNameValuePair["B0"] = intFltrB0.ToString("F10");
-					objDataModel.dModel.propNameValuePair["B1"] = intFltrB1.ToString("F10");
-					objDataModel.dModel.propNameValuePair["B2"] = intFltrB2.ToString("F10");
-					objDataModel.dModel.propNameValuePair["A1"] = intFltrA1.ToString("F10");
-					objDataModel.dModel.propNameValuePair["A2"] = intFltrA2.ToString("F10");
+					objDataModel.dModel.propNameValuePair["B0"] = intFltrB0.ToString("F10", CultureInfo.InvariantCulture);
+					objDataModel.dModel.propNameValuePair["B1"] = intFltrB1.ToString("F10", CultureInfo.InvariantCulture);
+					objDataModel.dModel.propNameValuePair["B2"] = intFltrB2.ToString("F10", CultureInfo.InvariantCulture);
+					objDataModel.dModel.propNameValuePair["A1"] = intFltrA1.ToString("F10", CultureInfo.InvariantCulture);
+					objDataModel.dModel.propNameValuePair["A2"] = intFltrA2.ToString("F10", CultureInfo.InvariantCulture);
 				}
 
 			}
@@ -544,9 +545,8 @@ namespace BiQuad
 
 		private void OnFormPaint(object sender, PaintEventArgs e)
 		{
-			// Refresh forces the whole form to repaint, and the charts are then redrawn without a
-			// full recompute.
-			Refresh();
+			// The form is already painting, so only the charts are redrawn, without a full
+			// recompute.
 			chartControl1.Redraw(false);
 			chartControl2.Redraw(false);
 			chartControl3.Redraw(false);

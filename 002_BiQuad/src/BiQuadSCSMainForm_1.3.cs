@@ -116,11 +116,9 @@ namespace BiQuad
 						MessageBox.Show(ee.Message);
 						break;
 					}
-					// newPower is reset only once, before the filter loop, and not for each
-					// filter. Each later filter's points therefore continue the exponent from
-					// where the previous filter stopped. For example, with 187 steps the second
-					// filter starts at 2^19.7 rather than 2^1.1. Any code that reads these x
-					// positions has to allow for that offset.
+					// newPower is reset for each filter, so every filter's points lie on the same
+					// x positions as the main curve, from 2^1.1 on.
+					newPower = 1;
 					for (linesAdded = 1; linesAdded < (int)dblCurrentSampleFrequency/ numOfLines;)
 					{
 						newPower = newPower + 0.1;
@@ -375,9 +373,9 @@ namespace BiQuad
 						MessageBox.Show(ee.Message);
 						break;
 					}
-					// The same carried-over exponent applies here. Every filter series on the
-					// linear chart starts where the previous one left off, because newPower is set
-					// to 1 only before this loop.
+					// Here too newPower is reset for each filter, so every filter series on the
+					// linear chart lies on the x positions of the main curve.
+					newPower = 1;
 					for (linesAdded = 1; linesAdded < (int)dblCurrentSampleFrequency/numOfLines;)
 					{
 						newPower = newPower + 0.1;
@@ -581,8 +579,9 @@ namespace BiQuad
 						MessageBox.Show(ee.Message);
 						break;
 					}
-					// On the phase chart, newPower also runs on across filters. The x range of
-					// filter n+1 begins one 0.1 step past the last point of filter n.
+					// On the phase chart, newPower is also reset for each filter, so each filter
+					// series lies on the x positions of the main phase curve.
+					newPower = 1;
 					for (linesAdded = 1; linesAdded < (int)dblCurrentSampleFrequency/ numOfLines;)
 					{
 						newPower = newPower + 0.1;

@@ -516,6 +516,7 @@ namespace BiQuad
                         arrQText[i].Text = 0.707.ToString();
                         arrFcText[i].Enabled = true;
                         arrFcText[i].Text = "";
+                        arrPbrText[i].Enabled = false;
                         arrQText[i].Enabled = true;
                         arrQText[i].ReadOnly = true;
                         break;
@@ -660,11 +661,13 @@ namespace BiQuad
             string n = ctrl.Name.Substring(6);
             i = Convert.ToInt32(n);
             Double lclBW, lclFC;
-            // Q is derived as Fc / BW whenever the Q box is enabled and both inputs parse.
-            // Example: Fc 1000 and BW 200 give Q 5.
-            if (arrQText[i].Enabled && (arrBWText[i].Text != string.Empty) && (arrFcText[i].Text != string.Empty))            {
+            // Q is derived as Fc / BW whenever the Q box is enabled and both inputs parse, unless
+            // this change is Q_TextChanged's own write. Example: Fc 1000 and BW 200 give Q 5.
+            if (!blnDerivingQOrBandwidth && arrQText[i].Enabled && (arrBWText[i].Text != string.Empty) && (arrFcText[i].Text != string.Empty))            {
                 if (Double.TryParse(arrBWText[i].Text, out lclBW) && (Double.TryParse(arrFcText[i].Text, out lclFC))) {
+                    blnDerivingQOrBandwidth = true;
                     arrQText[i].Text = (lclFC / lclBW).ToString();
+                    blnDerivingQOrBandwidth = false;
                     // The derived Q is validated at once, so its validity flag and colour match
                     // the new value without the user leaving the box.
                     QText_Validating(arrQText[i], new System.ComponentModel.CancelEventArgs());
@@ -690,10 +693,12 @@ namespace BiQuad
             Double lclQ, lclFC;
             // Bandwidth is derived as Fc / Q when the bandwidth box is enabled. Example: Fc 1000
             // and Q 5 give BW 200. Setting the bandwidth text raises Bandwidth_TextChanged, which
-            // writes Q back from the new bandwidth.
-            if (arrBWText[i].Enabled && (arrQText[i].Text != string.Empty) && (arrFcText[i].Text != string.Empty))            {   
+            // leaves Q as it is typed, so a half-typed value such as "1." stays.
+            if (!blnDerivingQOrBandwidth && arrBWText[i].Enabled && (arrQText[i].Text != string.Empty) && (arrFcText[i].Text != string.Empty))            {   
                  if (Double.TryParse(arrQText[i].Text, out lclQ) && (Double.TryParse(arrFcText[i].Text, out lclFC))) {
+                    blnDerivingQOrBandwidth = true;
                     arrBWText[i].Text = (lclFC / lclQ).ToString();
+                    blnDerivingQOrBandwidth = false;
                 }
             }
             if (blnOkOrApplyClicked)
@@ -846,9 +851,18 @@ namespace BiQuad
                 {
                     MessageBox.Show(exp.Message, "BiQuad Message");
                 }
+                catch (IOException exp)
+                {
+                    MessageBox.Show(exp.Message, "BiQuad Message");
+                }
+                catch (UnauthorizedAccessException exp)
+                {
+                    MessageBox.Show(exp.Message, "BiQuad Message");
+                }
                 finally
                 {
-                    filter_bank.Close();
+                    if (filter_bank != null)
+                        filter_bank.Close();
                 }
             }
         }
@@ -1053,6 +1067,9 @@ namespace BiQuad
                         }
                         reader.ReadEndElement();
                     }
+                    // Rows past the saved filters go back to AllPass, so no earlier filter stays.
+                    for (int i = readFilters; i < intNoOfFilters; i++)
+                        cboFilterType[i].SelectedItem = "AllPass";
                     // The stored CheckAll state is applied after the rows, overriding what the
                     // per-row check handler set.
                     chkCheckAllStatus.Checked = Convert.ToBoolean(reader.ReadElementString("CheckedAllStatus"));

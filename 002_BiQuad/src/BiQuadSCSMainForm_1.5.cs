@@ -62,15 +62,15 @@ namespace BiQuad
                 }
             }            
             
-            if (intcpSelectedIndex != -1)
+            if (intPrevPtSelIndex != -1)
             {
                 txtGraphFrequency.Enabled = true;
                 txtGraphFrequency.Text = arrFcText[intPrevPtSelIndex].Text;
             }
             
-            // Gain is refreshed only when its graph box is already enabled; otherwise it stays
-            // blank and disabled whatever the selected filter.
-            if (txtGraphGain.Enabled)
+            // Gain is shown only when the picked filter's gain box is enabled, as for the other
+            // fields; otherwise the graph box is blank and disabled.
+            if (intPrevPtSelIndex == -1 || arrGainText[intPrevPtSelIndex].Enabled)
             {
                 if (intPrevPtSelIndex == -1)
                 {

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing.Printing;
 using System.Collections;
+using System.Globalization;
 using System.Windows.Forms;
 using CalteZa.Gde;
 
@@ -71,7 +72,7 @@ namespace BiQuad
                                             string strGanged5F5BCompName = getGangedComponentName(strBiQuadComponentName, strInstanceNumber);
                                             if (!string.IsNullOrEmpty(strGanged5F5BCompName))
                                             {
-                                                setPropertyValues_new(strConcatKey, intFilterStatus, i);
+                                                setPropertyValues_new(strGanged5F5BCompName + "|" + arrRateComponents[intCurrentRateIndex] + "|Inst" + (i + 1), intFilterStatus, i);
                                             }
 
                                         }
@@ -126,19 +127,18 @@ namespace BiQuad
                                     xmlDataModel = SCSGUIConstants.getBiquadDataModel(strConcatKey);
 
                                     // With no model for this key, continue skips this filter's
-                                    // progress step and its stored checkbox state for this rate.
+                                    // progress step for this rate.
                                     if (xmlDataModel == null)
                                         continue;
                                     Hashtable hTable = xmlDataModel.dModel.propNameValuePair;
 
-                                    // "F10" formats with ten decimals using the current culture,
-                                    // so the decimal separator follows the machine's regional
-                                    // settings.
-                                    hTable["B0"] = arrFilterCoefficientsB[i, j, 0].ToString("F10");
-                                    hTable["B1"] = arrFilterCoefficientsB[i, j, 1].ToString("F10");
-                                    hTable["B2"] = arrFilterCoefficientsB[i, j, 2].ToString("F10");
-                                    hTable["A1"] = arrFilterCoefficientsA[i, j, 1].ToString("F10");
-                                    hTable["A2"] = arrFilterCoefficientsA[i, j, 2].ToString("F10");
+                                    // "F10" formats with ten decimals in the invariant culture, so
+                                    // the decimal separator is a point, as in the other values.
+                                    hTable["B0"] = arrFilterCoefficientsB[i, j, 0].ToString("F10", CultureInfo.InvariantCulture);
+                                    hTable["B1"] = arrFilterCoefficientsB[i, j, 1].ToString("F10", CultureInfo.InvariantCulture);
+                                    hTable["B2"] = arrFilterCoefficientsB[i, j, 2].ToString("F10", CultureInfo.InvariantCulture);
+                                    hTable["A1"] = arrFilterCoefficientsA[i, j, 1].ToString("F10", CultureInfo.InvariantCulture);
+                                    hTable["A2"] = arrFilterCoefficientsA[i, j, 2].ToString("F10", CultureInfo.InvariantCulture);
 
                                     // Only the model for the rate now in use raises a change
                                     // notification. Other rates are updated silently.
@@ -236,10 +236,6 @@ namespace BiQuad
                         // The step uses integer division. With 4 filters each step is 2; with more
                         // than 10 filters it is 0.
                         waitDialog.ProgressStep(10 / intNoOfFilters);
-
-                        // Once the first active rate has been processed, this makes the
-                        // checkbox-change test false for the same filter at later rates.
-                        arrFilterPrevCheckedStatus[i] = chkFilterStatus[i].Checked;
                     } // For loop
                     // From here on, only coefficients are written for the remaining active rates.
                     blnNotInitializedOnce = false;
@@ -249,6 +245,11 @@ namespace BiQuad
                 else
                     continue;
             }
+
+            // The checkbox states are stored once every active rate has been processed, so a
+            // toggled filter is written at each of them.
+            for (int i = 0; i < intNoOfFilters; ++i)
+                arrFilterPrevCheckedStatus[i] = chkFilterStatus[i].Checked;
 
             // Marks that an OK or Apply pass has happened, so later calls process only filters
             // flagged for recalculation.

@@ -21,6 +21,12 @@ namespace BiQuad
         {
             double FilterFrequency = System.Convert.ToDouble(arrFcText[filterNum].Text);
             double FilterGain = System.Convert.ToDouble(arrGainText[filterNum].Text);
+            // At exactly 0 dB the rD2 ratio below is 0/0, so the gain is nudged off zero as in the
+            // bass shelf.
+            if (FilterGain == 0)
+            {
+                FilterGain = 0.0000000001f;
+            }
             double A = Math.Pow(10, (FilterGain * 0.05));
 
             double alpha;
@@ -395,7 +401,9 @@ namespace BiQuad
 
             /*---------- Now sequentially iterate around the s-plane ------------*/
 
-            B = Math.Sinh(uo) * (Math.Cos((135.0 * Math.PI) / 180.0) + Math.Cos((225.0 * Math.PI) / 180.0));
+            // B is minus the sum of the two poles, so the s term is positive and the poles lie in
+            // the left half plane.
+            B = -Math.Sinh(uo) * (Math.Cos((135.0 * Math.PI) / 180.0) + Math.Cos((225.0 * Math.PI) / 180.0));
             C = Math.Sinh(uo) * Math.Cos((135.0 * Math.PI) / 180.0) * Math.Sinh(uo) * Math.Cos((225.0 * Math.PI) / 180.0)
                 - Math.Cosh(uo) * Math.Sin((135.0 * Math.PI) / 180.0) * Math.Cosh(uo) * Math.Sin((225.0 * Math.PI) / 180.0);
             x0 = C;

@@ -378,18 +378,9 @@ namespace BiQuad
 							if (arrFcText[intcpSelectedIndex].Enabled)
 							{
 								this.txtGraphFrequency.Text = Math.Round(cpCollection[intcpSelectedIndex].XValue, 2).ToString();
-								// The validity flag is set for the previously selected filter when
-								// there is one, and only falls back to the newly hit filter when
-								// no point has been selected before.
-								if (intPrevPtSelIndex != (-1))
-								{
-									arrFrequencyValidity.SetValue(true, intPrevPtSelIndex);
-								}
-								else
-								{
-
-									arrFrequencyValidity.SetValue(true, intcpSelectedIndex);
-								}
+								// The validity flag is set for the newly hit filter, whose value the
+								// graph box now shows.
+								arrFrequencyValidity.SetValue(true, intcpSelectedIndex);
 							}
 							else
 							{
@@ -400,14 +391,7 @@ namespace BiQuad
 							{
 								this.txtGraphGain.Enabled = true;
 								this.txtGraphGain.Text = Math.Round(cpCollection[intcpSelectedIndex].YValue, 2).ToString();
-								if (intPrevPtSelIndex != (-1))
-								{
-									arrGainValidity.SetValue(true, intPrevPtSelIndex);
-								}
-								else
-								{
-									arrGainValidity.SetValue(true, intcpSelectedIndex);
-								}
+								arrGainValidity.SetValue(true, intcpSelectedIndex);
 							}
 							else
 							{
