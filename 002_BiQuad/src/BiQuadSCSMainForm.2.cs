@@ -198,7 +198,8 @@ namespace BiQuad
                     }
                     else
                     {
-                        e.Graphics.DrawLine(new Pen(Color.Gray, 0.1f), (PointF)p1, p2);
+                        using (Pen gridPen = new Pen(Color.Gray, 0.1f))
+                            e.Graphics.DrawLine(gridPen, (PointF)p1, p2);
                         // In full view (0 to 5), or with zooming off, only the first visible line
                         // of each decade gets a label, placed at the decade itself.
                         if ((chartControl2.PrimaryXAxis.VisibleRange.Min == 0) && (chartControl2.PrimaryXAxis.VisibleRange.Max == 5) || (blnZoomingChecked == false))
@@ -328,7 +329,7 @@ namespace BiQuad
                     chartControl1.ZoomIn = Keys.Add;
                     chartControl1.ZoomOut = Keys.Subtract;
                     chartControl3.ZoomIn = Keys.Add;
-                    chartControl2.ZoomOut = Keys.Subtract;
+                    chartControl3.ZoomOut = Keys.Subtract;
                     chartControl2.ZoomIn = Keys.Add;
                     chartControl2.ZoomOut = Keys.Subtract;
                     blnKeyPressExpiry = false;
@@ -359,11 +360,11 @@ namespace BiQuad
                         chartControl1.ZoomOut = Keys.OemMinus;
                         chartControl1.ZoomIn = Keys.Oemplus;
 
-                        chartControl1.ZoomOut = Keys.OemMinus;
-                        chartControl1.ZoomIn = Keys.Oemplus;
+                        chartControl3.ZoomOut = Keys.OemMinus;
+                        chartControl3.ZoomIn = Keys.Oemplus;
 
-                        chartControl1.ZoomOut = Keys.OemMinus;
-                        chartControl1.ZoomIn = Keys.Oemplus;
+                        chartControl2.ZoomOut = Keys.OemMinus;
+                        chartControl2.ZoomIn = Keys.Oemplus;
                     }
                     break;
                 case Keys.Separator:
@@ -553,7 +554,7 @@ namespace BiQuad
                                 chartControl2.Series[rownum].Styles[chkCnt].Symbol.Shape = ChartSymbolShape.None;
                                 chartControl2.Series[rownum].Styles[chkCnt].DisplayText = false;
                             }
-                            chkCnt = (intInc * colnum);
+                            chkCnt = (intInc * (t + 1));
                         }
                     }
                     // The marker uses the same 13 pixel size as the pick box in

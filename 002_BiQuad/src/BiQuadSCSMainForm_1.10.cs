@@ -720,7 +720,7 @@ namespace BiQuad
 							else
 							{
 								//Filter Name is not an EQ 
-								if ((-24 <= currentPoint.YValues[0] && currentPoint.YValues[0] <= 24))
+								if ((-18 <= currentPoint.YValues[0] && currentPoint.YValues[0] <= 18))
 								{
 									cpCollection[intcpSelectedIndex].YValue = System.Math.Round(currentPoint.YValues[0], 2);
 									arrGainText[intcpSelectedIndex].Text = System.Math.Round(currentPoint.YValues[0], 2).ToString();
@@ -730,10 +730,10 @@ namespace BiQuad
 								{
 
 									int intMyGainValue = 0;
-									if (currentPoint.YValues[0] < -24.0)
-										intMyGainValue = -24;
-									if (currentPoint.YValues[0] > 24.0)
-										intMyGainValue = 24;
+									if (currentPoint.YValues[0] < -18.0)
+										intMyGainValue = -18;
+									if (currentPoint.YValues[0] > 18.0)
+										intMyGainValue = 18;
 
 									cpCollection[intcpSelectedIndex].YValue = intMyGainValue;
 									arrGainText[intcpSelectedIndex].Text = (intMyGainValue).ToString();

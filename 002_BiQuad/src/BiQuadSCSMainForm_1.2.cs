@@ -262,6 +262,7 @@ namespace BiQuad
                         {
                             System.Windows.Forms.MessageBox.Show("Unable to get dataModel for "+strstrFilterType);
                             Close();
+                            return;
                         }
 
                         // An "On" value of "1" means the filter is enabled. Any other value is

@@ -974,9 +974,11 @@ namespace BiQuad
             }
             catch (Exception ex)
             {
-                // Exceptions are logged rather than shown. If one is thrown after the wait dialog
-                // opens, the close call at the end of the try is skipped.
+                // Exceptions are logged and shown, and a wait dialog left open is closed.
                 SCSGUIConstants.writeToLogFile("BiquadSCSMainForm_1 OnFilterDataApply" + ex.Message);
+                if (waitDialog != null)
+                    waitDialog.Close();
+                MessageBox.Show(ex.Message, "BiQuad Message");
             }
 
         }

@@ -545,7 +545,7 @@ namespace BiQuad
 
             // The printed document name includes the selected filter's label.
             string strChartTitle = "Frequency Response Graph :" + lblFilterName.Text;
-            printDialog1.Document = chartControl1.PrintDocument;
+            printDialog1.Document = mnuFrequencyLogScale.Checked ? chartControl1.PrintDocument : chartControl3.PrintDocument;
             DialogResult result = printDialog1.ShowDialog();
             if (result == DialogResult.OK)
             {

@@ -93,7 +93,7 @@ namespace BiQuad
                     e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 145, FilterName , e.MarginBounds.Left + 145, FilterName + 30 );
                     e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 226, FilterName , e.MarginBounds.Left + 226, FilterName +30);
                     e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 333, FilterName  , e.MarginBounds.Left + 333, FilterName+ 30);
-                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 407, FilterName , e.MarginBounds.Left + 408 , FilterName + 30);
+                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 407, FilterName , e.MarginBounds.Left + 407 , FilterName + 30);
                     e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 485, FilterName , e.MarginBounds.Left + 485, FilterName + 30);
                     e.Graphics.DrawLine(myPen, e.MarginBounds.Right - 76, FilterName , e.MarginBounds.Right-76, FilterName+ 30);
                     e.Graphics.DrawLine(myPen, e.MarginBounds.Right , FilterName , e.MarginBounds.Right, FilterName+30);
@@ -137,7 +137,7 @@ namespace BiQuad
                                     e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 145, FilterName, e.MarginBounds.Left + 145, FilterName + 30);
                                     e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 226, FilterName, e.MarginBounds.Left + 226, FilterName + 30);
                                     e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 333, FilterName, e.MarginBounds.Left + 333, FilterName + 30);
-                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 407, FilterName, e.MarginBounds.Left + 408, FilterName + 30);
+                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 407, FilterName, e.MarginBounds.Left + 407, FilterName + 30);
                                     e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 485, FilterName, e.MarginBounds.Left + 485, FilterName + 30);
                                     e.Graphics.DrawLine(myPen, e.MarginBounds.Right - 76, FilterName, e.MarginBounds.Right - 76, FilterName + 30);
                                     e.Graphics.DrawLine(myPen, e.MarginBounds.Right, FilterName, e.MarginBounds.Right, FilterName + 30);
@@ -362,6 +362,11 @@ namespace BiQuad
             // The counter advances on every call, including after an error, so the next call
             // handles the next page.
             intPageCount++;
+            myPen.Dispose();
+            myBrush.Dispose();
+            Font.Dispose();
+            myHFont.Dispose();
+            myHFont2.Dispose();
         }
 
         /// <summary>
@@ -467,10 +472,10 @@ namespace BiQuad
                             // produces one more cell to the right of Q in the printed row.
                             myXmlWriter.WriteElementString("PassBandRipple", arrPbrText[num].Text);
                         }
-
-                        // Make sure that this filter element is closed
-                        myXmlWriter.WriteEndElement();
                     }
+
+                    // Make sure that this filter element is closed
+                    myXmlWriter.WriteEndElement();
                 }
 
 

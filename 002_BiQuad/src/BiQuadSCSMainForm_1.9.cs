@@ -224,7 +224,8 @@ namespace BiQuad
 					ChartPoint GetValBot = new ChartPoint(Final_RValue, chartControl1.PrimaryYAxis.VisibleRange.Min);
 					Point YValBot = chartControl1.ChartArea.GetPointByValue(GetValBot);
 					PointF YValTop = chartControl1.ChartArea.GetPointByValue(GetValTop);
-					e.Graphics.DrawLine(new Pen(Color.Gray, 0.1f), YValBot, YValTop);
+					using (Pen gridPen = new Pen(Color.Gray, 0.1f))
+						e.Graphics.DrawLine(gridPen, YValBot, YValTop);
                     // At the full 0..5 view, or when no zoom has happened, only one label per
                     // decade is added. The label goes at the integer exponent and shows 10^n as 1,
                     // 10, 100, 1K, 10K, or M above that.
