@@ -142,17 +142,17 @@ namespace BiQuad
         {
             try
             {
-                int a;
-                string creteLogPoint1;
+                int intLabelValue;
+                string strDisplayString;
                 int intLine = 0;
                 bool allow = true, blnGreater = true;
-                int intMin = 2;
+                int intMultiplier = 2;
                 chartControl2.GetChartAreaBounds();
-                int intLargeX;
+                int intDecade;
                 // There are nine grid steps per decade, so with Range.Max 5 the loop runs 45
                 // times.
-                int intMaxX = (int)(chartControl2.PrimaryXAxis.Range.Max * 9);
-                intLargeX = (int)chartControl2.PrimaryXAxis.Range.Min;
+                int intGridLineCount = (int)(chartControl2.PrimaryXAxis.Range.Max * 9);
+                intDecade = (int)chartControl2.PrimaryXAxis.Range.Min;
                 chartControl2.PrimaryXAxis.Labels.Clear();
                 // These bounds are checked on every paint, so zooming or panning never shows past
                 // axis value 5 or below -180.
@@ -178,28 +178,29 @@ namespace BiQuad
 
                     blnKeyPressExpiry = true;
                 }
-                for (int i = 1; i <= intMaxX; i++)
+                for (int i = 1; i <= intGridLineCount; i++)
                 {
-                    // intMin runs 2 to 9 in the first decade, then 1 to 9 in each later one. With
-                    // intLargeX 2 and intMin 3 this gives 300, drawn at log10(300) ≈ 2.48.
-                    double logPoint = intMin * Math.Pow(10, (double)intLargeX);
-                    double log1 = Math.Log10(logPoint);
-                    ChartPoint chart1 = new ChartPoint(logPoint, chartControl2.PrimaryYAxis.VisibleRange.Max);
-                    ChartPoint chart2 = new ChartPoint(logPoint,
+                    // intMultiplier runs 2 to 9 in the first decade, then 1 to 9 in each later one.
+                    // With intDecade 2 and intMultiplier 3 this gives 300, drawn at log10(300) ≈
+                    // 2.48.
+                    double dblFrequency = intMultiplier * Math.Pow(10, intDecade);
+                    double dblLogFrequency = Math.Log10(dblFrequency);
+                    ChartPoint valueTop = new ChartPoint(dblFrequency, chartControl2.PrimaryYAxis.VisibleRange.Max);
+                    ChartPoint valueBottom = new ChartPoint(dblFrequency,
                        chartControl2.PrimaryYAxis.VisibleRange.Min);
-                    Point p1 = chartControl2.ChartArea.GetPointByValue(chart2);
-                    PointF p2 = (PointF)chartControl2.ChartArea.GetPointByValue(chart1);
+                    Point pointBottom = chartControl2.ChartArea.GetPointByValue(valueBottom);
+                    PointF pointTop = chartControl2.ChartArea.GetPointByValue(valueTop);
                     chartControl2.PrimaryXAxis.TickLabelsDrawingMode = ChartAxisTickLabelDrawingMode.UserMode;
                     // Points outside the visible range are not drawn, but they still advance
-                    // intMin, the decade and the label alternation below.
-                    if (log1 < chartControl2.PrimaryXAxis.VisibleRange.Min || log1 > chartControl2.PrimaryXAxis.VisibleRange.Max)
+                    // intMultiplier, the decade and the label alternation below.
+                    if (dblLogFrequency < chartControl2.PrimaryXAxis.VisibleRange.Min || dblLogFrequency > chartControl2.PrimaryXAxis.VisibleRange.Max)
                     {
 
                     }
                     else
                     {
                         using (Pen gridPen = new Pen(Color.Gray, 0.1f))
-                            e.Graphics.DrawLine(gridPen, (PointF)p1, p2);
+                            e.Graphics.DrawLine(gridPen, pointBottom, pointTop);
                         // In full view (0 to 5), or with zooming off, only the first visible line
                         // of each decade gets a label, placed at the decade itself.
                         if ((chartControl2.PrimaryXAxis.VisibleRange.Min == 0) && (chartControl2.PrimaryXAxis.VisibleRange.Max == 5) || (blnZoomingChecked == false))
@@ -209,29 +210,29 @@ namespace BiQuad
                                 chartControl2.PrimaryXAxis.TickLabelsDrawingMode = ChartAxisTickLabelDrawingMode.UserMode;
 
                                 // Up to 100 the label is plain, 1000 to 100000 are shown in K, and
-                                // 10^6 and above in M. For intLargeX 4 this gives 10000 / 1000 =
+                                // 10^6 and above in M. For intDecade 4 this gives 10000 / 1000 =
                                 // "10K".
-                                if (intLargeX <= 2)
+                                if (intDecade <= 2)
                                 {
-                                    a = (int)Math.Pow(10, (double)intLargeX);
-                                    creteLogPoint1 = a.ToString();
-                                    chartControl2.PrimaryXAxis.Labels.Add(new ChartAxisLabel(creteLogPoint1, Color.White, new Font("verdana", 10), (double)intLargeX,
+                                    intLabelValue = (int)Math.Pow(10, intDecade);
+                                    strDisplayString = intLabelValue.ToString();
+                                    chartControl2.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new Font("verdana", 10), intDecade,
                                         "", ChartValueType.Custom));
                                 }
-                                else if (intLargeX > 2 && intLargeX < 6)
+                                else if (intDecade > 2 && intDecade < 6)
                                 {
-                                    a = (int)(Math.Pow(10, (double)intLargeX) / Math.Pow(10, 3));
-                                    creteLogPoint1 = a.ToString();
-                                    creteLogPoint1 += "K";
-                                    chartControl2.PrimaryXAxis.Labels.Add(new ChartAxisLabel(creteLogPoint1, Color.White, new Font("verdana", 10), (double)intLargeX,
+                                    intLabelValue = (int)(Math.Pow(10, intDecade) / Math.Pow(10, 3));
+                                    strDisplayString = intLabelValue.ToString();
+                                    strDisplayString += "K";
+                                    chartControl2.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new Font("verdana", 10), intDecade,
                                         "", ChartValueType.Custom));
                                 }
                                 else
                                 {
-                                    a = (int)(Math.Pow(10, (double)intLargeX) / Math.Pow(10, 6));
-                                    creteLogPoint1 = a.ToString();
-                                    creteLogPoint1 += "M";
-                                    chartControl2.PrimaryXAxis.Labels.Add(new ChartAxisLabel(creteLogPoint1, Color.White, new Font("verdana", 10), (double)intLargeX,
+                                    intLabelValue = (int)(Math.Pow(10, intDecade) / Math.Pow(10, 6));
+                                    strDisplayString = intLabelValue.ToString();
+                                    strDisplayString += "M";
+                                    chartControl2.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new Font("verdana", 10), intDecade,
                                         "", ChartValueType.Custom));
                                 }
                                 intLine = 1;
@@ -246,31 +247,31 @@ namespace BiQuad
                             // other labels go at the grid line's own position.
                             if (allow)
                             {
-                                chartControl2.PrimaryXAxis.Labels.Add(new ChartAxisLabel("1", Color.White, new Font("verdana", 10), (double)0, "",
+                                chartControl2.PrimaryXAxis.Labels.Add(new ChartAxisLabel("1", Color.White, new Font("verdana", 10), 0, "",
                                     ChartValueType.Custom));
                                 allow = false;
                             }
-                            if ((intLargeX <= 2) && (blnGreater != false))
+                            if ((intDecade <= 2) && (blnGreater != false))
                             {
-                                a = (int)(Math.Pow(10, (double)intLargeX)) * intMin;
-                                creteLogPoint1 = a.ToString();
-                                chartControl2.PrimaryXAxis.Labels.Add(new ChartAxisLabel(creteLogPoint1, Color.White, new Font("verdana", 10), (double)log1,
+                                intLabelValue = (int)(Math.Pow(10, intDecade)) * intMultiplier;
+                                strDisplayString = intLabelValue.ToString();
+                                chartControl2.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new Font("verdana", 10), dblLogFrequency,
                                      "", ChartValueType.Custom));
                             }
-                            else if ((intLargeX > 2) && (intLargeX < 6) && (blnGreater != false))
+                            else if ((intDecade > 2) && (intDecade < 6) && (blnGreater != false))
                             {
-                                a = (int)(Math.Pow(10, (double)intLargeX) / Math.Pow(10, 3)) * intMin;
-                                creteLogPoint1 = a.ToString();
-                                creteLogPoint1 += "K";
-                                chartControl2.PrimaryXAxis.Labels.Add(new ChartAxisLabel(creteLogPoint1, Color.White, new Font("verdana", 10), (double)log1,
+                                intLabelValue = (int)(Math.Pow(10, intDecade) / Math.Pow(10, 3)) * intMultiplier;
+                                strDisplayString = intLabelValue.ToString();
+                                strDisplayString += "K";
+                                chartControl2.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new Font("verdana", 10), dblLogFrequency,
                                     "", ChartValueType.Custom));
                             }
                             else if (blnGreater)
                             {
-                                a = (int)(Math.Pow(10, (double)intLargeX) / Math.Pow(10, 6)) * intMin;
-                                creteLogPoint1 = a.ToString();
-                                creteLogPoint1 += "M";
-                                chartControl2.PrimaryXAxis.Labels.Add(new ChartAxisLabel(creteLogPoint1, Color.White, new Font("verdana", 10), (double)log1,
+                                intLabelValue = (int)(Math.Pow(10, intDecade) / Math.Pow(10, 6)) * intMultiplier;
+                                strDisplayString = intLabelValue.ToString();
+                                strDisplayString += "M";
+                                chartControl2.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new Font("verdana", 10), dblLogFrequency,
                                     "", ChartValueType.Custom));
                             }
                         }//end of else if
@@ -285,11 +286,11 @@ namespace BiQuad
                     {
                         blnGreater = true;
                     }
-                    intMin = intMin + 1;
-                    if (intMin == 10)
+                    intMultiplier = intMultiplier + 1;
+                    if (intMultiplier == 10)
                     {
-                        intMin = 1;
-                        intLargeX++;
+                        intMultiplier = 1;
+                        intDecade++;
                         intLine = 0;
                     }//end of if
                 }//end of for
@@ -531,7 +532,7 @@ namespace BiQuad
                 if (colnum != 0)
                     index = intInc * colnum;
                 else
-                    index = Convert.ToInt32(5);
+                    index = 5;
 
                 if (index != 5)
                 {
@@ -544,7 +545,7 @@ namespace BiQuad
                 if (chartControl2.Series[rownum].Styles[index].HasSymbol == false || (chartControl2.Series[rownum].Styles[index].HasSymbol &&
                     chartControl2.Series[rownum].Styles[index].DisplayText == false))
                 {
-                    int chkCnt = Convert.ToInt32(5);
+                    int chkCnt = 5;
                     for (int t = 0; t < intNoOfFilters; t++)
                     {
                         if (chkCnt != index)
@@ -662,7 +663,7 @@ namespace BiQuad
         /// </summary>
         #region "event handlers"
 
-        private void xxxtextBox_GotFocus(object sender, System.EventArgs e)
+        private void textBox_GotFocus(object sender, System.EventArgs e)
         {
             // Points the slider at the text box that took focus and sets its range from the box
             // name: fcText is 20 to 20000 Hz, gainText is -12 to 12 dB, and bwText is 50 to 20000
@@ -774,7 +775,7 @@ namespace BiQuad
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        public void xxxtextBox_KeyPress(object sender, KeyPressEventArgs e)
+        public void textBox_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Only boxes whose names start with gainText accept a minus sign.
             System.Windows.Forms.TextBox currentFocusedTextBox = (System.Windows.Forms.TextBox)sender;
@@ -812,61 +813,61 @@ namespace BiQuad
         {
             // Allows digits, backspace, one '.' and, when negativeAllow is set, one '-'. Any other
             // key returns false. str is the text before the key press.
-            bool falgCheck=false;
+            bool flagCheck=false;
             if (c == '\b')
-                falgCheck = true;
+                flagCheck = true;
             else
             {
                 switch (c)
                 {
                     case '1':
-                        falgCheck = true;
+                        flagCheck = true;
                         break;
                     case '2':
-                        falgCheck = true;
+                        flagCheck = true;
                         break;
                     case '3':
-                        falgCheck = true;
+                        flagCheck = true;
                         break;
                     case '4':
-                        falgCheck = true;
+                        flagCheck = true;
                         break;
                     case '5':
-                        falgCheck = true;
+                        flagCheck = true;
                         break;
                     case '6':
-                        falgCheck = true;
+                        flagCheck = true;
                         break;
                     case '7':
-                        falgCheck = true;
+                        flagCheck = true;
                         break;
                     case '8':
-                        falgCheck = true;
+                        flagCheck = true;
                         break;
                     case '9':
-                        falgCheck = true;
+                        flagCheck = true;
                         break;
                     case '0':
-                        falgCheck = true;
+                        flagCheck = true;
                         break;
                     case '.':
                         if (!str.Contains("."))
-                            falgCheck = true;
+                            flagCheck = true;
                         else
-                            falgCheck = false;
+                            flagCheck = false;
                         break;
 
                     case '-':
                         if (!negativeAllow)
-                            falgCheck = false;
+                            flagCheck = false;
                         else if (str.Contains("-"))
-                            falgCheck = false;
+                            flagCheck = false;
                         else
-                            falgCheck = true;
+                            flagCheck = true;
                         break;
                 }
             }
-            if (falgCheck)
+            if (flagCheck)
                 return true;
             else
                 return false;

@@ -435,7 +435,7 @@ namespace BiQuad
 
         /// <summary>
         /// This must run after InitializeComponent, since it attaches handlers to designer-created
-        /// controls. Many controls of different types share xxxtextBox_GotFocus, so that handler
+        /// controls. Many controls of different types share textBox_GotFocus, so that handler
         /// receives senders of several kinds.
         /// </summary>
         private void addListeners()
@@ -443,18 +443,18 @@ namespace BiQuad
             this.btnBiQuadOk.Click += new EventHandler(OnFilterDataOk);
             this.btnBiQuadCancel.Click += new EventHandler(OnFilterDataCancel);
             this.btnBiQuadApply.Click += new EventHandler(OnFilterDataApply);
-            this.btnBiQuadApply.GotFocus += new EventHandler(xxxtextBox_GotFocus);
+            this.btnBiQuadApply.GotFocus += new EventHandler(textBox_GotFocus);
 
             this.btnFileSave.Click += new EventHandler(OnFilterDataSave);
-            this.btnFileSave.GotFocus += new EventHandler(xxxtextBox_GotFocus);
+            this.btnFileSave.GotFocus += new EventHandler(textBox_GotFocus);
 
             this.btnFileLoadData.Click += new EventHandler(OnFilterDataLoad);
-            this.btnFileLoadData.GotFocus += new EventHandler(xxxtextBox_GotFocus);
+            this.btnFileLoadData.GotFocus += new EventHandler(textBox_GotFocus);
 
             this.chkCheckAllStatus.CheckedChanged += new EventHandler(OnchkCheckAllStatusChanged);
 
             this.chkcheckedListBox2.ItemCheck += new ItemCheckEventHandler(CheckedListBox2_ItemCheckChanged);
-            this.chkcheckedListBox2.GotFocus += new EventHandler(xxxtextBox_GotFocus);
+            this.chkcheckedListBox2.GotFocus += new EventHandler(textBox_GotFocus);
 
             this.txtGraphQ.Validating += new System.ComponentModel.CancelEventHandler(GraphQText_Validating);
             this.txtGraphBW.Validating += new System.ComponentModel.CancelEventHandler(GraphBandWidthText_Validating);
@@ -464,7 +464,7 @@ namespace BiQuad
             this.cboGraphFilterType.SelectedIndexChanged += new EventHandler(OnGraphFilterTypeChanged);
             
             this.chklstCheckedListBox1.ItemCheck += new ItemCheckEventHandler(chklstCheckedListBox1_ItemCheckChanged);
-            this.chklstCheckedListBox1.GotFocus += new EventHandler(xxxtextBox_GotFocus);
+            this.chklstCheckedListBox1.GotFocus += new EventHandler(textBox_GotFocus);
 
             this.btnFrequencyResponseApply.Click += new EventHandler(btnFrequencyResponseApply_Click);
             this.txtGraphGain.Validating += new System.ComponentModel.CancelEventHandler(GraphGainText_Validating);
@@ -474,9 +474,9 @@ namespace BiQuad
             this.chartControl1.MouseMove += new MouseEventHandler(chartControl1_MouseMove);
             this.chartControl1.MouseDown += new MouseEventHandler(chartControl1_MouseDown);
 
-            this.chartControl1.GotFocus += new EventHandler(xxxtextBox_GotFocus);
-            this.chartControl2.GotFocus += new EventHandler(xxxtextBox_GotFocus);
-            this.chartControl3.GotFocus += new EventHandler(xxxtextBox_GotFocus);
+            this.chartControl1.GotFocus += new EventHandler(textBox_GotFocus);
+            this.chartControl2.GotFocus += new EventHandler(textBox_GotFocus);
+            this.chartControl3.GotFocus += new EventHandler(textBox_GotFocus);
             this.chartControl1.ChartAreaPaint += new PaintEventHandler(chartControl1_ChartAreaPaint);
             this.chartControl2.ChartAreaPaint += new PaintEventHandler(chartControl2_ChartAreaPaint);
             this.chartControl3.ChartAreaPaint += new PaintEventHandler(chartControl3_ChartAreaPaint);
@@ -512,7 +512,7 @@ namespace BiQuad
                 this.lblFilterNum[i].Size = new System.Drawing.Size(24, 20);
 
                 this.lblFilterNum[i].TextAlign = ContentAlignment.MiddleCenter;
-                this.lblFilterNum[i].GotFocus +=new EventHandler(xxxtextBox_GotFocus);
+                this.lblFilterNum[i].GotFocus +=new EventHandler(textBox_GotFocus);
                 this.graphPanel.Controls.Add(this.lblFilterNum[i]);
                 // Each control's width plus its gap (4, 6 or 25) gives the next x. Across row 0
                 // the left edges come to label 6, check box 34, type 86, subtype 176, Fc 284, gain
@@ -534,7 +534,7 @@ namespace BiQuad
                 // unassigned, so anything that handler touches must already exist or cope with
                 // null.
                 this.chkFilterStatus[i].Checked = true;
-                this.chkFilterStatus[i].GotFocus += new EventHandler(xxxtextBox_GotFocus);
+                this.chkFilterStatus[i].GotFocus += new EventHandler(textBox_GotFocus);
                 this.graphPanel.Controls.Add(this.chkFilterStatus[i]);
                 x += this.chkFilterStatus[i].Size.Width + 4;
 
@@ -555,7 +555,7 @@ namespace BiQuad
                 // without that handler ever having been applied.
                 this.cboFilterType[i].SelectedIndex = 0;
                 this.cboFilterType[i].SelectedIndexChanged += new EventHandler(OnFilterTypeChanged);
-                this.cboFilterType[i].GotFocus += new EventHandler(xxxtextBox_GotFocus);
+                this.cboFilterType[i].GotFocus += new EventHandler(textBox_GotFocus);
                 this.graphPanel.Controls.Add(this.cboFilterType[i]);
                 x += this.cboFilterType[i].Size.Width + 6;
 
@@ -572,7 +572,7 @@ namespace BiQuad
                 // stays disabled until something enables it.
                 this.cboFilterSubType[i].Enabled = false;
                 this.cboFilterSubType[i].SelectedIndexChanged += new EventHandler(OnFilterSubTypeChanged);
-                this.cboFilterSubType[i].GotFocus += new EventHandler(xxxtextBox_GotFocus);
+                this.cboFilterSubType[i].GotFocus += new EventHandler(textBox_GotFocus);
                 this.graphPanel.Controls.Add(this.cboFilterSubType[i]);
                 x = x + this.cboFilterSubType[i].Size.Width + 6;
                
@@ -590,9 +590,9 @@ namespace BiQuad
                 this.disableBackColor = graphPanel.BackColor;
                 this.arrFcText[i].Validating += new CancelEventHandler(FrequencyText_Validating);
                 this.arrFcText[i].TextChanged += new EventHandler(Frequency_TextChanged);
-                this.arrFcText[i].GotFocus += new EventHandler(xxxtextBox_GotFocus);
+                this.arrFcText[i].GotFocus += new EventHandler(textBox_GotFocus);
                 this.arrFcText[i].LostFocus += new EventHandler(textBox_LostFocus);
-                this.arrFcText[i].KeyPress += new KeyPressEventHandler(xxxtextBox_KeyPress);
+                this.arrFcText[i].KeyPress += new KeyPressEventHandler(textBox_KeyPress);
                 graphPanel.Controls.Add(this.arrFcText[i]);
                 x = x + this.arrFcText[i].Size.Width + 6;
 
@@ -606,9 +606,9 @@ namespace BiQuad
                 this.arrGainText[i].Enabled = false;
                 this.arrGainText[i].Validating += new CancelEventHandler(GainText_Validating);
                 this.arrGainText[i].TextChanged += new EventHandler(Gain_TextChanged);
-                this.arrGainText[i].GotFocus += new EventHandler(xxxtextBox_GotFocus);
+                this.arrGainText[i].GotFocus += new EventHandler(textBox_GotFocus);
                 this.arrGainText[i].LostFocus += new EventHandler(textBox_LostFocus);
-                this.arrGainText[i].KeyPress += new KeyPressEventHandler(xxxtextBox_KeyPress);
+                this.arrGainText[i].KeyPress += new KeyPressEventHandler(textBox_KeyPress);
                 graphPanel.Controls.Add(this.arrGainText[i]);
                 x = x + this.arrGainText[i].Size.Width + 6;
 
@@ -622,9 +622,9 @@ namespace BiQuad
                 this.arrBWText[i].Enabled = false;
                 this.arrBWText[i].Validating += new CancelEventHandler(BandWidthText_Validating);
                 this.arrBWText[i].TextChanged += new EventHandler(Bandwidth_TextChanged);
-                this.arrBWText[i].GotFocus += new EventHandler(xxxtextBox_GotFocus);
+                this.arrBWText[i].GotFocus += new EventHandler(textBox_GotFocus);
                 this.arrBWText[i].LostFocus += new EventHandler(textBox_LostFocus);
-                this.arrBWText[i].KeyPress += new KeyPressEventHandler(xxxtextBox_KeyPress);
+                this.arrBWText[i].KeyPress += new KeyPressEventHandler(textBox_KeyPress);
                 graphPanel.Controls.Add(this.arrBWText[i]);
                 x = x + arrBWText[i].Size.Width + 6;
 
@@ -638,8 +638,8 @@ namespace BiQuad
                 this.arrQText[i].Enabled = false;
                 this.arrQText[i].Validating +=new CancelEventHandler(QText_Validating);
                 this.arrQText[i].TextChanged += new EventHandler(Q_TextChanged);
-                this.arrQText[i].GotFocus += new EventHandler(xxxtextBox_GotFocus);
-                this.arrQText[i].KeyPress += new KeyPressEventHandler(xxxtextBox_KeyPress);
+                this.arrQText[i].GotFocus += new EventHandler(textBox_GotFocus);
+                this.arrQText[i].KeyPress += new KeyPressEventHandler(textBox_KeyPress);
                 graphPanel.Controls.Add(this.arrQText[i]);
                 x = x + this.arrQText[i].Size.Width + 25;
 

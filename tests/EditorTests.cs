@@ -203,13 +203,13 @@ namespace BiQuad.Tests
             TextBox gain = Find<TextBox>("gainText0");
             SetRow(0, "EQ", null, "100", "1", "10", null);
             KeyPressEventArgs letter = new KeyPressEventArgs('a');
-            editor.xxxtextBox_KeyPress(fc, letter);
+            editor.textBox_KeyPress(fc, letter);
             Assert.IsTrue(letter.Handled);
             KeyPressEventArgs minus = new KeyPressEventArgs('-');
-            editor.xxxtextBox_KeyPress(fc, minus);
+            editor.textBox_KeyPress(fc, minus);
             Assert.IsTrue(minus.Handled);
             minus = new KeyPressEventArgs('-');
-            editor.xxxtextBox_KeyPress(gain, minus);
+            editor.textBox_KeyPress(gain, minus);
             Assert.IsFalse(minus.Handled);
 
             fc.Text = "30000";
