@@ -167,17 +167,17 @@ namespace BiQuad
 
 		private void chartControl1_ChartAreaPaint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
-			int Generate_Numtext, intTextCalculator;
+			int intDecadeValue, intLabelValue;
 			string strDisplayString;
-			int min_pix_distance = 2;
-			int log_Loop_Count = 0;
+			int intMultiplier = 2;
+			int intDecadeLabelled = 0;
 			bool blnTickMarkIndicator = true,blnTickMarkIndicator2=true;
 			chartControl1.GetChartAreaBounds();
-			int Generate_Num;
-			// Ttl_num_ten is the loop count for the x-axis gridlines, nine per decade. The axis
+			int intDecade;
+			// intGridLineCount is the loop count for the x-axis gridlines, nine per decade. The axis
 			// range is in log10 units, so a Range.Max of 5 gives 45 passes, one for each of 2..9
 			// and the next power of ten in five decades.
-			int Ttl_num_ten = (int)((chartControl1.PrimaryXAxis.Range.Max) * 9.0f);
+			int intGridLineCount = (int)((chartControl1.PrimaryXAxis.Range.Max) * 9.0f);
 			// The visible x range is capped at 5 (10^5) and the y range at ±18 on every paint, so
 			// a zoom or pan past those limits is pulled back before the lines are drawn.
 			if (chartControl1.PrimaryXAxis.VisibleRange.Max > 5.0f)
@@ -205,58 +205,58 @@ namespace BiQuad
 				blnKeyPressExpiry = true;
 			}
 
-			// Generate_Num is the decade exponent and min_pix_distance is the multiplier within
+			// intDecade is the decade exponent and intMultiplier is the multiplier within
 			// that decade. Together they step the tick value as 2·10^n, 3·10^n, ..., 9·10^n, then
 			// 1·10^(n+1), and so on.
-			Generate_Num = (int)chartControl1.PrimaryXAxis.Range.Min;
+			intDecade = (int)chartControl1.PrimaryXAxis.Range.Min;
 			chartControl1.PrimaryXAxis.Labels.Clear();
-			for (int Final_Logval = 1; Final_Logval <= Ttl_num_ten; Final_Logval++)
+			for (int intGridLine = 1; intGridLine <= intGridLineCount; intGridLine++)
 			{
-				// Final_RValue is the frequency in Hz, and Final_Logval1 is its log10 axis
+				// dblFrequency is the frequency in Hz, and dblLogFrequency is its log10 axis
 				// position. Only values inside the visible log range get a gridline or label. For
 				// example, n=2 with multiplier 5 gives 500 Hz at 2.699.
-				double Final_RValue = min_pix_distance * (Math.Pow(10, Generate_Num));
-				double Final_Logval1 = Math.Log10(Final_RValue);
+				double dblFrequency = intMultiplier * (Math.Pow(10, intDecade));
+				double dblLogFrequency = Math.Log10(dblFrequency);
 				chartControl1.PrimaryXAxis.TickLabelsDrawingMode = ChartAxisTickLabelDrawingMode.UserMode;
-				if (Final_Logval1 >= chartControl1.PrimaryXAxis.VisibleRange.Min && Final_Logval1 <= chartControl1.PrimaryXAxis.VisibleRange.Max)
+				if (dblLogFrequency >= chartControl1.PrimaryXAxis.VisibleRange.Min && dblLogFrequency <= chartControl1.PrimaryXAxis.VisibleRange.Max)
 				{
-					ChartPoint GetValTop = new ChartPoint(Final_RValue, chartControl1.PrimaryYAxis.VisibleRange.Max);
-					ChartPoint GetValBot = new ChartPoint(Final_RValue, chartControl1.PrimaryYAxis.VisibleRange.Min);
-					Point YValBot = chartControl1.ChartArea.GetPointByValue(GetValBot);
-					PointF YValTop = chartControl1.ChartArea.GetPointByValue(GetValTop);
+					ChartPoint valueTop = new ChartPoint(dblFrequency, chartControl1.PrimaryYAxis.VisibleRange.Max);
+					ChartPoint valueBottom = new ChartPoint(dblFrequency, chartControl1.PrimaryYAxis.VisibleRange.Min);
+					Point pointBottom = chartControl1.ChartArea.GetPointByValue(valueBottom);
+					PointF pointTop = chartControl1.ChartArea.GetPointByValue(valueTop);
 					using (Pen gridPen = new Pen(Color.Gray, 0.1f))
-						e.Graphics.DrawLine(gridPen, YValBot, YValTop);
+						e.Graphics.DrawLine(gridPen, pointBottom, pointTop);
                     // At the full 0..5 view, or when no zoom has happened, only one label per
                     // decade is added. The label goes at the integer exponent and shows 10^n as 1,
                     // 10, 100, 1K, 10K, or M above that.
                     if (chartControl1.PrimaryXAxis.VisibleRange.Min == 0.0 && chartControl1.PrimaryXAxis.VisibleRange.Max == 5.0 || blnZoomingChecked == false)
 					{
-						// log_Loop_Count keeps the decade label to one per decade. It goes back to
+						// intDecadeLabelled keeps the decade label to one per decade. It goes back to
 						// 0 only when the multiplier wraps and the exponent moves on.
-						if (log_Loop_Count == 0)
+						if (intDecadeLabelled == 0)
 						{
 							chartControl1.PrimaryXAxis.TickLabelsDrawingMode = ChartAxisTickLabelDrawingMode.UserMode;
-							if (Generate_Num <= 2)
+							if (intDecade <= 2)
 							{
-								Generate_Numtext = (int)(Math.Pow(10, Generate_Num));
-								strDisplayString = Generate_Numtext.ToString();
-								chartControl1.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new System.Drawing.Font("verdana", 10), Generate_Num, "", ChartValueType.Logarithmic));
+								intDecadeValue = (int)(Math.Pow(10, intDecade));
+								strDisplayString = intDecadeValue.ToString();
+								chartControl1.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new System.Drawing.Font("verdana", 10), intDecade, "", ChartValueType.Logarithmic));
 							}
-							else if (Generate_Num > 2 && Generate_Num < 6)
+							else if (intDecade > 2 && intDecade < 6)
 							{
-								Generate_Numtext = (int)(Math.Pow(10, Generate_Num) / (Math.Pow(10, 3)));
-								strDisplayString = Generate_Numtext.ToString();
+								intDecadeValue = (int)(Math.Pow(10, intDecade) / (Math.Pow(10, 3)));
+								strDisplayString = intDecadeValue.ToString();
 								strDisplayString += "K";
-								chartControl1.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new System.Drawing.Font("verdana", 10), Generate_Num, "", ChartValueType.Logarithmic));
+								chartControl1.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new System.Drawing.Font("verdana", 10), intDecade, "", ChartValueType.Logarithmic));
 							}
 							else
 							{
-								Generate_Numtext = (int)(Math.Pow(10, Generate_Num) / (Math.Pow(10, 6)));
-								strDisplayString = Generate_Numtext.ToString();
+								intDecadeValue = (int)(Math.Pow(10, intDecade) / (Math.Pow(10, 6)));
+								strDisplayString = intDecadeValue.ToString();
 								strDisplayString += "M";
-								chartControl1.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new System.Drawing.Font("verdana", 10), Generate_Num, "", ChartValueType.Logarithmic));
+								chartControl1.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new System.Drawing.Font("verdana", 10), intDecade, "", ChartValueType.Logarithmic));
 							}
-							log_Loop_Count = 1;
+							intDecadeLabelled = 1;
 						}
 					}
 					else if (blnZoomingChecked)
@@ -267,27 +267,27 @@ namespace BiQuad
 							chartControl1.PrimaryXAxis.Labels.Add(new ChartAxisLabel("1", Color.White, new System.Drawing.Font("verdana", 10), 0.0f, "", ChartValueType.Logarithmic));
 							blnTickMarkIndicator2 = false;
 						}
-						if (Generate_Num <= 2 && blnTickMarkIndicator != false)
+						if (intDecade <= 2 && blnTickMarkIndicator != false)
 						{
 							// The zoomed label text is the decade base times the multiplier. For
 							// n=3 and multiplier 4 that is (1000/1000)*4, giving "4K".
-							intTextCalculator = (int)(Math.Pow(10, Generate_Num)) * min_pix_distance;
-							strDisplayString = intTextCalculator.ToString();
-							chartControl1.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new System.Drawing.Font("verdana", 10), Final_Logval1, "", ChartValueType.Logarithmic));
+							intLabelValue = (int)(Math.Pow(10, intDecade)) * intMultiplier;
+							strDisplayString = intLabelValue.ToString();
+							chartControl1.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new System.Drawing.Font("verdana", 10), dblLogFrequency, "", ChartValueType.Logarithmic));
 						}
-						else if (Generate_Num > 2 && Generate_Num < 6 && blnTickMarkIndicator != false)
+						else if (intDecade > 2 && intDecade < 6 && blnTickMarkIndicator != false)
 						{
-							intTextCalculator = (int)(Math.Pow(10, Generate_Num) / (Math.Pow(10, 3))) * min_pix_distance;
-							strDisplayString = intTextCalculator.ToString();
+							intLabelValue = (int)(Math.Pow(10, intDecade) / (Math.Pow(10, 3))) * intMultiplier;
+							strDisplayString = intLabelValue.ToString();
 							strDisplayString += "K";
-							chartControl1.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new System.Drawing.Font("verdana", 10), Final_Logval1, "", ChartValueType.Logarithmic));
+							chartControl1.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new System.Drawing.Font("verdana", 10), dblLogFrequency, "", ChartValueType.Logarithmic));
 						}
 						else if (blnTickMarkIndicator)
 						{
-							intTextCalculator = (int)(Math.Pow(10, Generate_Num) / (Math.Pow(10, 6))) * min_pix_distance;
-							strDisplayString = intTextCalculator.ToString();
+							intLabelValue = (int)(Math.Pow(10, intDecade) / (Math.Pow(10, 6))) * intMultiplier;
+							strDisplayString = intLabelValue.ToString();
 							strDisplayString += "M";
-							chartControl1.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new System.Drawing.Font("verdana", 10), Final_Logval1, "", ChartValueType.Logarithmic));
+							chartControl1.PrimaryXAxis.Labels.Add(new ChartAxisLabel(strDisplayString, Color.White, new System.Drawing.Font("verdana", 10), dblLogFrequency, "", ChartValueType.Logarithmic));
 						}
 					}
 				}
@@ -302,14 +302,14 @@ namespace BiQuad
 				{
 					blnTickMarkIndicator = true;
 				}
-				min_pix_distance += 1;
+				intMultiplier += 1;
 				// After multiplier 9, the next value is the next power of ten. It is written as
 				// multiplier 1 with the exponent raised by one, and decade labelling starts again.
-				if (min_pix_distance == 10)
+				if (intMultiplier == 10)
 				{
-					min_pix_distance = 1;
-					Generate_Num += 1;
-					log_Loop_Count = 0;
+					intMultiplier = 1;
+					intDecade += 1;
+					intDecadeLabelled = 0;
 				}
 			}
 		}
@@ -425,7 +425,7 @@ namespace BiQuad
 			cboGraphFilterType.Enabled = true;
 			cboGraphFilterType.DropDownStyle = ComboBoxStyle.DropDownList;
 			cboGraphFilterSubType.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.cboGraphFilterType.SelectedIndex = Convert.ToInt32(cboFilterType[intcpSelectedIndex].SelectedIndex);
+			this.cboGraphFilterType.SelectedIndex = cboFilterType[intcpSelectedIndex].SelectedIndex;
 			switch (cboGraphFilterType.SelectedItem.ToString())
 			{
 				case "High Pass":
