@@ -674,7 +674,7 @@ namespace BiQuad
                         GetEQValuesForGraphing(index);
                         if (intNoOfFilters > 1)
                         {
-                            for (int x = 0; x < (int)((double)dblCurrentSampleFrequency / intFreqIncrement); x++)
+                            for (int x = 0; x < (int)(dblCurrentSampleFrequency / intFreqIncrement); x++)
                             {
                                 double overallDBGain;
                                 double individualDBGain;
@@ -723,7 +723,7 @@ namespace BiQuad
                         }
                         else
                         {
-                            for (int x = 0; x < (int)((double)dblCurrentSampleFrequency / intFreqIncrement); x++)
+                            for (int x = 0; x < (int)(dblCurrentSampleFrequency / intFreqIncrement); x++)
                             {
                                 double overallDBGain;
                                 double tempPhaseAngle;
@@ -766,7 +766,7 @@ namespace BiQuad
                 series3.Points[0].X = 1;
                 series3.Points[0].YValues[0] = 0;
                 double counter = 0.0;
-                for (int x = 1; x < (int)((double)dblCurrentSampleFrequency / intFreqIncrement); x++)
+                for (int x = 1; x < (int)(dblCurrentSampleFrequency / intFreqIncrement); x++)
                 {
                     counter += 0.1;
                     series1.Points[x].X = Math.Pow(2.0, counter);
@@ -788,11 +788,9 @@ namespace BiQuad
         /// </summary>
         private void GetEQValuesForGraphing(int filterNum)
         {
-            Complex temp1, temp2;
-            Complex j = new Complex(1, 0);
-            Complex j2 = new Complex(2, 0);
-            Complex jFloat = new Complex(0, 1);
-            Complex temp3 = new Complex(0, 0);
+            Complex zInverse, zInverse2;
+            Complex one = new Complex(1, 0);
+            Complex imaginaryUnit = new Complex(0, 1);
             double tempFrequency = 1;
             double counter=0;
             int intFreqIncrement=0;
@@ -805,19 +803,20 @@ namespace BiQuad
                 intFreqIncrement = 256;
             }
             arrGraphFreqencyValues[0] = tempFrequency;
-            // z^-1 = cos(w) - j sin(w), with w = 2*pi*f/Fs. temp2 is z^-2 at twice that angle.
-            temp1 = Math.Cos(2 * Math.PI * arrGraphFreqencyValues[0] / dblCurrentSampleFrequency) - (jFloat * Math.Sin(2 * Math.PI * arrGraphFreqencyValues[0] / dblCurrentSampleFrequency));
-            temp2 = Math.Cos(2 * 2 * Math.PI * arrGraphFreqencyValues[0] / dblCurrentSampleFrequency) - (jFloat * Math.Sin(2 * 2 * Math.PI * arrGraphFreqencyValues[0] / dblCurrentSampleFrequency));
-            arrGraphGainValues[0] = (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 0] + (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 1] * temp1) + (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 2] * temp2)) / (j - (1 * arrFilterCoefficientsA[filterNum, intCurrentRateIndex, 1] * temp1) - (1 * arrFilterCoefficientsA[filterNum, intCurrentRateIndex, 2] * temp2));
+            // z^-1 = cos(w) - j sin(w), with w = 2*pi*f/Fs. zInverse2 is z^-2 at twice that
+            // angle.
+            zInverse = Math.Cos(2 * Math.PI * arrGraphFreqencyValues[0] / dblCurrentSampleFrequency) - (imaginaryUnit * Math.Sin(2 * Math.PI * arrGraphFreqencyValues[0] / dblCurrentSampleFrequency));
+            zInverse2 = Math.Cos(2 * 2 * Math.PI * arrGraphFreqencyValues[0] / dblCurrentSampleFrequency) - (imaginaryUnit * Math.Sin(2 * 2 * Math.PI * arrGraphFreqencyValues[0] / dblCurrentSampleFrequency));
+            arrGraphGainValues[0] = (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 0] + (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 1] * zInverse) + (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 2] * zInverse2)) / (one - (1 * arrFilterCoefficientsA[filterNum, intCurrentRateIndex, 1] * zInverse) - (1 * arrFilterCoefficientsA[filterNum, intCurrentRateIndex, 2] * zInverse2));
             // With 0.1-octave steps, 186 steps reach 2^18.6, about 400 kHz. That runs well past
             // Nyquist, which the hold below covers.
-            for (int x = 1; x < (int)((double)dblCurrentSampleFrequency / intFreqIncrement); x++)
+            for (int x = 1; x < (int)(dblCurrentSampleFrequency / intFreqIncrement); x++)
             {
                 counter += 0.1;
                 arrGraphFreqencyValues[x] = Math.Pow(2, counter);
-                temp1 = Math.Cos(2 * Math.PI * arrGraphFreqencyValues[x] / dblCurrentSampleFrequency) - (jFloat * Math.Sin(2 * Math.PI * arrGraphFreqencyValues[x] / dblCurrentSampleFrequency));
-                temp2 = Math.Cos(2 * 2 * Math.PI * arrGraphFreqencyValues[x] / dblCurrentSampleFrequency) - (jFloat * Math.Sin(2 * 2 * Math.PI * arrGraphFreqencyValues[x] / dblCurrentSampleFrequency));
-                arrGraphGainValues[x] = (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 0] + (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 1] * temp1) + (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 2] * temp2)) / (j - (1 * arrFilterCoefficientsA[filterNum, intCurrentRateIndex, 1] * temp1) - (1 * arrFilterCoefficientsA[filterNum, intCurrentRateIndex, 2] * temp2));
+                zInverse = Math.Cos(2 * Math.PI * arrGraphFreqencyValues[x] / dblCurrentSampleFrequency) - (imaginaryUnit * Math.Sin(2 * Math.PI * arrGraphFreqencyValues[x] / dblCurrentSampleFrequency));
+                zInverse2 = Math.Cos(2 * 2 * Math.PI * arrGraphFreqencyValues[x] / dblCurrentSampleFrequency) - (imaginaryUnit * Math.Sin(2 * 2 * Math.PI * arrGraphFreqencyValues[x] / dblCurrentSampleFrequency));
+                arrGraphGainValues[x] = (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 0] + (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 1] * zInverse) + (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 2] * zInverse2)) / (one - (1 * arrFilterCoefficientsA[filterNum, intCurrentRateIndex, 1] * zInverse) - (1 * arrFilterCoefficientsA[filterNum, intCurrentRateIndex, 2] * zInverse2));
                 // Past Nyquist the last valid response is held, so the graph and composite do not
                 // pick up mirrored values.
                 if (arrGraphFreqencyValues[x] > (dblCurrentSampleFrequency * 0.5))
