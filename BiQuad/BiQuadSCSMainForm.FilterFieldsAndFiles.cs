@@ -872,8 +872,6 @@ namespace BiQuad
             StreamWriter swriter = null;
             try
             {
-                String curtRate = SCSGUIConstants.CurrentRate;
-
                 swriter = File.CreateText(filepath);
                 int fileCount = 0;
 
@@ -913,8 +911,7 @@ namespace BiQuad
             // The data model key is "<component>|<rate>|Inst<n>". Example: instance 2 gives
             // "...|Inst2".
             string biQuadComponentName = this.strBiQuadComponentName + "|" + curtRate + "|Inst" + instanceNumber;
-            BiquadDataModel dataModel = null;
-            dataModel = (BiquadDataModel)(SCSGUIConstants.getBiquadDataModel(biQuadComponentName));
+            BiquadDataModel dataModel = SCSGUIConstants.getBiquadDataModel(biQuadComponentName);
             if (dataModel == null)
             {
                 MessageBox.Show("Unable to get dataModel for " + biQuadComponentName);

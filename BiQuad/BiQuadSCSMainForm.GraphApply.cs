@@ -22,7 +22,7 @@ namespace BiQuad
 		/// </summary>
 		private int FrmCallback()
 		{
-			double intFltrA1, intFltrA2, intFltrB0, intFltrB1, intFltrB2;
+			double dblFltrA1, dblFltrA2, dblFltrB0, dblFltrB1, dblFltrB2;
 			// The data model key joins component name, current rate and a one-based instance
 			// number, for example selected index 2 gives "...|Inst3".
 			string strMyInstance = strBiQuadComponentName + "|" + SCSGUIConstants.CurrentRate + "|Inst" + (intcpSelectedIndex + 1).ToString();
@@ -78,25 +78,24 @@ namespace BiQuad
 
 				// The clamped values are read back only after all five clamps, so the data model
 				// always receives the limited coefficients, not the raw computed ones.
-				intFltrB0 = arrFilterCoefficientsB[intcpSelectedIndex, intCurrentRateIndex, 0];
-				intFltrB1 = arrFilterCoefficientsB[intcpSelectedIndex, intCurrentRateIndex, 1];
-				intFltrB2 = arrFilterCoefficientsB[intcpSelectedIndex, intCurrentRateIndex, 2];
-				intFltrA1 = arrFilterCoefficientsA[intcpSelectedIndex, intCurrentRateIndex, 1];
-				intFltrA2 = arrFilterCoefficientsA[intcpSelectedIndex, intCurrentRateIndex, 2];
+				dblFltrB0 = arrFilterCoefficientsB[intcpSelectedIndex, intCurrentRateIndex, 0];
+				dblFltrB1 = arrFilterCoefficientsB[intcpSelectedIndex, intCurrentRateIndex, 1];
+				dblFltrB2 = arrFilterCoefficientsB[intcpSelectedIndex, intCurrentRateIndex, 2];
+				dblFltrA1 = arrFilterCoefficientsA[intcpSelectedIndex, intCurrentRateIndex, 1];
+				dblFltrA2 = arrFilterCoefficientsA[intcpSelectedIndex, intCurrentRateIndex, 2];
 
-				BiquadDataModel objDataModel = null;
-				objDataModel = SCSGUIConstants.getBiquadDataModel(strMyInstance);
+				BiquadDataModel objDataModel = SCSGUIConstants.getBiquadDataModel(strMyInstance);
 				// With no data model for this instance the clamped values stay only in the local
 				// arrays and the method returns 0 as on success.
 				if (objDataModel == null) return 0;
 				// Coefficients are written as fixed-point text with ten decimals, for example 1.5
 				// becomes "1.5000000000"; A0 is never written, so only B0, B1, B2, A1 and A2 are
 				// kept per instance.
-				objDataModel.dModel.propNameValuePair["B0"] = intFltrB0.ToString("F10", CultureInfo.InvariantCulture);
-				objDataModel.dModel.propNameValuePair["B1"] = intFltrB1.ToString("F10", CultureInfo.InvariantCulture);
-				objDataModel.dModel.propNameValuePair["B2"] = intFltrB2.ToString("F10", CultureInfo.InvariantCulture);
-				objDataModel.dModel.propNameValuePair["A1"] = intFltrA1.ToString("F10", CultureInfo.InvariantCulture);
-				objDataModel.dModel.propNameValuePair["A2"] = intFltrA2.ToString("F10", CultureInfo.InvariantCulture);
+				objDataModel.dModel.propNameValuePair["B0"] = dblFltrB0.ToString("F10", CultureInfo.InvariantCulture);
+				objDataModel.dModel.propNameValuePair["B1"] = dblFltrB1.ToString("F10", CultureInfo.InvariantCulture);
+				objDataModel.dModel.propNameValuePair["B2"] = dblFltrB2.ToString("F10", CultureInfo.InvariantCulture);
+				objDataModel.dModel.propNameValuePair["A1"] = dblFltrA1.ToString("F10", CultureInfo.InvariantCulture);
+				objDataModel.dModel.propNameValuePair["A2"] = dblFltrA2.ToString("F10", CultureInfo.InvariantCulture);
 
 			}
 			catch (Exception ex)
@@ -112,7 +111,7 @@ namespace BiQuad
 			int intIndexOfYellow = -1;
 
 			int intLoopVariable;
-			double dblTemp3;
+			double dblLimitedGain;
 			double dblMaxY = 0.0;
 			double dblMinY = 0.0;
 
@@ -239,9 +238,9 @@ namespace BiQuad
 				// point, label and text box keep their previous frequency.
 				if (dblMinX <= Convert.ToDouble(txtGraphFrequency.Text) && Convert.ToDouble(txtGraphFrequency.Text) <= (int)dblCurrentSampleFrequency * 0.5)
 				{
-					cpCollection[intIndexOfYellow].XValue = ((double)System.Math.Round(Convert.ToDouble(txtGraphFrequency.Text)));
-					arrFcText[intIndexOfYellow].Text = ((double)System.Math.Round(Convert.ToDouble(txtGraphFrequency.Text))).ToString();
-					txtGraphFrequency.Text = ((double)System.Math.Round(Convert.ToDouble(txtGraphFrequency.Text))).ToString();
+					cpCollection[intIndexOfYellow].XValue = System.Math.Round(Convert.ToDouble(txtGraphFrequency.Text));
+					arrFcText[intIndexOfYellow].Text = System.Math.Round(Convert.ToDouble(txtGraphFrequency.Text)).ToString();
+					txtGraphFrequency.Text = System.Math.Round(Convert.ToDouble(txtGraphFrequency.Text)).ToString();
 				}
 				if (txtGraphGain.Enabled == true)
 				{
@@ -255,19 +254,19 @@ namespace BiQuad
 							arrGainText[intIndexOfYellow].Text = System.Math.Round(Convert.ToDouble(txtGraphGain.Text), 2).ToString();
 						else
 						{
-							dblTemp3 = 0.0;
-							// An out-of-range gain is pinned to the nearer chart limit; dblTemp3
+							dblLimitedGain = 0.0;
+							// An out-of-range gain is pinned to the nearer chart limit; dblLimitedGain
 							// starts at 0 only as a default before one of the two tests sets it.
 							if (Convert.ToDouble(txtGraphGain.Text) < dblMinYGainGraph)
-								dblTemp3 = dblMinYGainGraph;
+								dblLimitedGain = dblMinYGainGraph;
 
 							if (Convert.ToDouble(txtGraphGain.Text) > dblMaxYGainGraph)
-								dblTemp3 = dblMaxYGainGraph;
+								dblLimitedGain = dblMaxYGainGraph;
 
-							cpCollection[intIndexOfYellow].YValue = dblTemp3;
+							cpCollection[intIndexOfYellow].YValue = dblLimitedGain;
 							if (arrGainText[intIndexOfYellow].Enabled)
 							{
-								arrGainText[intcpSelectedIndex].Text = dblTemp3.ToString();
+								arrGainText[intcpSelectedIndex].Text = dblLimitedGain.ToString();
 							}
 							else
 							{
@@ -301,7 +300,7 @@ namespace BiQuad
 								intGainvalue = 18;
 
 
-							cpCollection[intIndexOfYellow].YValue = (double)intGainvalue;
+							cpCollection[intIndexOfYellow].YValue = intGainvalue;
 							if (arrGainText[intcpSelectedIndex].Enabled)
 								arrGainText[intcpSelectedIndex].Text = intGainvalue.ToString();
 							else
@@ -444,24 +443,23 @@ namespace BiQuad
 				{
 					arrFilterCoefficientsA[intcpSelectedIndex, intCurrentRateIndex, 2] = -15.9899997711182;
 				}
-				double intFltrB0 = arrFilterCoefficientsB[intcpSelectedIndex, intCurrentRateIndex, 0];
-				double intFltrB1 = arrFilterCoefficientsB[intcpSelectedIndex, intCurrentRateIndex, 1];
-				double intFltrB2 = arrFilterCoefficientsB[intcpSelectedIndex, intCurrentRateIndex, 2];
-				double intFltrA1 = arrFilterCoefficientsA[intcpSelectedIndex, intCurrentRateIndex, 1];
-				double intFltrA2 = arrFilterCoefficientsA[intcpSelectedIndex, intCurrentRateIndex, 2];
+				double dblFltrB0 = arrFilterCoefficientsB[intcpSelectedIndex, intCurrentRateIndex, 0];
+				double dblFltrB1 = arrFilterCoefficientsB[intcpSelectedIndex, intCurrentRateIndex, 1];
+				double dblFltrB2 = arrFilterCoefficientsB[intcpSelectedIndex, intCurrentRateIndex, 2];
+				double dblFltrA1 = arrFilterCoefficientsA[intcpSelectedIndex, intCurrentRateIndex, 1];
+				double dblFltrA2 = arrFilterCoefficientsA[intcpSelectedIndex, intCurrentRateIndex, 2];
 
 
 
 				string strMyInstance = strBiQuadComponentName + "|" + SCSGUIConstants.CurrentRate + "|Inst" + (intcpSelectedIndex + 1).ToString();
-				BiquadDataModel objDataModel = null;
-				objDataModel = SCSGUIConstants.getBiquadDataModel(strMyInstance);
+				BiquadDataModel objDataModel = SCSGUIConstants.getBiquadDataModel(strMyInstance);
 				if (objDataModel != null)
 				{
-					objDataModel.dModel.propNameValuePair["B0"] = intFltrB0.ToString("F10", CultureInfo.InvariantCulture);
-					objDataModel.dModel.propNameValuePair["B1"] = intFltrB1.ToString("F10", CultureInfo.InvariantCulture);
-					objDataModel.dModel.propNameValuePair["B2"] = intFltrB2.ToString("F10", CultureInfo.InvariantCulture);
-					objDataModel.dModel.propNameValuePair["A1"] = intFltrA1.ToString("F10", CultureInfo.InvariantCulture);
-					objDataModel.dModel.propNameValuePair["A2"] = intFltrA2.ToString("F10", CultureInfo.InvariantCulture);
+					objDataModel.dModel.propNameValuePair["B0"] = dblFltrB0.ToString("F10", CultureInfo.InvariantCulture);
+					objDataModel.dModel.propNameValuePair["B1"] = dblFltrB1.ToString("F10", CultureInfo.InvariantCulture);
+					objDataModel.dModel.propNameValuePair["B2"] = dblFltrB2.ToString("F10", CultureInfo.InvariantCulture);
+					objDataModel.dModel.propNameValuePair["A1"] = dblFltrA1.ToString("F10", CultureInfo.InvariantCulture);
+					objDataModel.dModel.propNameValuePair["A2"] = dblFltrA2.ToString("F10", CultureInfo.InvariantCulture);
 				}
 
 			}

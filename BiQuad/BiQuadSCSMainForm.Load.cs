@@ -13,18 +13,18 @@ namespace BiQuad
         private void Form1_Load(object sender, System.EventArgs e)
         {
 
-        bool flag=false;
-        string strHyphenIndices;
+        bool blnMinRateFound=false;
+        string strCurrentRate;
         
             // When no current rate is set, none of the chart, filter or rate setup below runs;
             // only the selection index and the edit flag are reset.
             if(SCSGUIConstants.CurrentRate != null)
             {
-                strHyphenIndices = SCSGUIConstants.CurrentRate;
+                strCurrentRate = SCSGUIConstants.CurrentRate;
                 // Each rate name maps to one fixed position in arrSamplingFrequency, from "Rate8"
                 // at 0 to "Rate192" at 10. A name not listed here leaves dblCurrentSampleFrequency
                 // and intCurrentRateIndex as they were.
-                switch(strHyphenIndices)
+                switch(strCurrentRate)
                 {
                     case "Rate8":
                     {
@@ -116,94 +116,94 @@ namespace BiQuad
                 // same 0 to 10 order as the switch above. arrRateComponents is therefore filled in
                 // the same order as arrSamplingFrequency.
                 arrSamplingFrequencyStatus[0] = SCSGUIConstants.Rate8;
-                // flag stays false until the first supported rate is found, so
+                // blnMinRateFound stays false until the first supported rate is found, so
                 // intMinSampleFrequencyIndex ends up holding the lowest supported index, because
                 // the checks run in ascending rate order.
-                if((arrSamplingFrequencyStatus[0]) && (flag == false ))
+                if((arrSamplingFrequencyStatus[0]) && (blnMinRateFound == false ))
                 {
                     intMinSampleFrequencyIndex = 0;
-                    flag = true;
+                    blnMinRateFound = true;
                 }
                 arrRateComponents[0] = "Rate8";
 
                 arrSamplingFrequencyStatus[1] = SCSGUIConstants.Rate12;
-                if((arrSamplingFrequencyStatus[1]) && (flag == false ))
+                if((arrSamplingFrequencyStatus[1]) && (blnMinRateFound == false ))
                 {
                     intMinSampleFrequencyIndex = 1;
-                    flag = true;
+                    blnMinRateFound = true;
                 }
                 arrRateComponents[1] = "Rate12";
 
                 arrSamplingFrequencyStatus[2] = SCSGUIConstants.Rate16;
-                if((arrSamplingFrequencyStatus[2]) && (flag == false ))
+                if((arrSamplingFrequencyStatus[2]) && (blnMinRateFound == false ))
                 {
                     intMinSampleFrequencyIndex = 2;
-                    flag = true;
+                    blnMinRateFound = true;
                 }
                 arrRateComponents[2] = "Rate16";
 
                 arrSamplingFrequencyStatus[3] = SCSGUIConstants.Rate24;
-                if((arrSamplingFrequencyStatus[3]) && (flag == false ))
+                if((arrSamplingFrequencyStatus[3]) && (blnMinRateFound == false ))
                 {
                     intMinSampleFrequencyIndex = 3;
-                    flag = true;
+                    blnMinRateFound = true;
                 }
                 arrRateComponents[3] = "Rate24";
 
 
                 arrSamplingFrequencyStatus[4] = SCSGUIConstants.Rate32;
-                if((arrSamplingFrequencyStatus[4]) && (flag == false ))
+                if((arrSamplingFrequencyStatus[4]) && (blnMinRateFound == false ))
                 {
                     intMinSampleFrequencyIndex = 4;
-                    flag = true;
+                    blnMinRateFound = true;
                 }
                 arrRateComponents[4] = "Rate32";
 
                 arrSamplingFrequencyStatus[5] = SCSGUIConstants.Rate44;
-                if((arrSamplingFrequencyStatus[5]) && (flag == false ))
+                if((arrSamplingFrequencyStatus[5]) && (blnMinRateFound == false ))
                 {
                     intMinSampleFrequencyIndex = 5;
-                    flag = true;
+                    blnMinRateFound = true;
                 }
                 arrRateComponents[5] = "Rate44";
 
                 arrSamplingFrequencyStatus[6] = SCSGUIConstants.Rate48;
-                if((arrSamplingFrequencyStatus[6]) && (flag == false ))
+                if((arrSamplingFrequencyStatus[6]) && (blnMinRateFound == false ))
                 {
                     intMinSampleFrequencyIndex = 6;
-                    flag = true;
+                    blnMinRateFound = true;
                 }
                 arrRateComponents[6] = "Rate48";
 
                 arrSamplingFrequencyStatus[7] = SCSGUIConstants.Rate88;
-                if((arrSamplingFrequencyStatus[7]) && (flag == false ))
+                if((arrSamplingFrequencyStatus[7]) && (blnMinRateFound == false ))
                 {
                     intMinSampleFrequencyIndex = 7;
-                    flag = true;
+                    blnMinRateFound = true;
                 }
                 arrRateComponents[7] = "Rate88";
 
                 arrSamplingFrequencyStatus[8] = SCSGUIConstants.Rate96;
-                if((arrSamplingFrequencyStatus[8]) && (flag == false ))
+                if((arrSamplingFrequencyStatus[8]) && (blnMinRateFound == false ))
                 {
                     intMinSampleFrequencyIndex = 8;
-                    flag = true;
+                    blnMinRateFound = true;
                 }
                 arrRateComponents[8] = "Rate96";
 
                 arrSamplingFrequencyStatus[9] = SCSGUIConstants.Rate176;
-                if((arrSamplingFrequencyStatus[9]) && (flag == false ))
+                if((arrSamplingFrequencyStatus[9]) && (blnMinRateFound == false ))
                 {
                     intMinSampleFrequencyIndex = 9;
-                    flag = true;
+                    blnMinRateFound = true;
                 }
                 arrRateComponents[9] = "Rate176";
 
                 arrSamplingFrequencyStatus[10] = SCSGUIConstants.Rate192;
-                if((arrSamplingFrequencyStatus[10]) && (flag == false ))
+                if((arrSamplingFrequencyStatus[10]) && (blnMinRateFound == false ))
                 {
                     intMinSampleFrequencyIndex = 10;
-                    flag = true;
+                    blnMinRateFound = true;
                 }
                 arrRateComponents[10] = "Rate192";
 
@@ -231,14 +231,14 @@ namespace BiQuad
         /// </summary>
         private void InitializePopUpData()
         {
-            string strstrFilterType; 
-            string i2c,pbr;
+            string strDataModelKey; 
+            string strPropertyValue,pbr;
             string fc,bw,q,gain;
             
             bool allFiltersDisabled=true; 
                for(int intIndex=0;intIndex < intNoOfFilters;intIndex++)
                {
-                    i2c = "";
+                    strPropertyValue = "";
                     pbr = "";
                     fc = "";
                     bw = "";
@@ -248,27 +248,25 @@ namespace BiQuad
                     // The data model key is the component name, the current rate and a 1-based
                     // instance number. For example, index 0 at "Rate48" gives
                     // "<component>|Rate48|Inst1".
-                    strstrFilterType= strBiQuadComponentName +"|"+SCSGUIConstants.CurrentRate+"|Inst"+(intIndex+1).ToString();
+                    strDataModelKey= strBiQuadComponentName +"|"+SCSGUIConstants.CurrentRate+"|Inst"+(intIndex+1).ToString();
                     
                     try
                     {
-                        BiquadDataModel dataModel = null;
-
                         // Settings are stored per rate, so each sample rate has its own set of
                         // filter values.
-                        dataModel = SCSGUIConstants.getBiquadDataModel(strstrFilterType);
+                        BiquadDataModel dataModel = SCSGUIConstants.getBiquadDataModel(strDataModelKey);
 
                         if(dataModel == null)
                         {
-                            System.Windows.Forms.MessageBox.Show("Unable to get dataModel for "+strstrFilterType);
+                            System.Windows.Forms.MessageBox.Show("Unable to get dataModel for "+strDataModelKey);
                             Close();
                             return;
                         }
 
                         // An "On" value of "1" means the filter is enabled. Any other value is
                         // treated as off, and that row's type box and check box are disabled.
-                        i2c = dataModel.dModel.propNameValuePair["On"]; 
-                        if (i2c =="1")
+                        strPropertyValue = dataModel.dModel.propNameValuePair["On"]; 
+                        if (strPropertyValue =="1")
                         {
                             arrFilterPrevCheckedStatus[intIndex]=true;
                             allFilterDisableFlag= false;
@@ -280,21 +278,21 @@ namespace BiQuad
                             cboFilterType[intIndex].Enabled=false;
                             chkFilterStatus[intIndex].Enabled=false;
                         }
-                        i2c = dataModel.dModel.propNameValuePair["FilterType"]; 
+                        strPropertyValue = dataModel.dModel.propNameValuePair["FilterType"]; 
                         // "InitialValue" means the filter type was never set. The row then shows
                         // "AllPass", and its subtype and numeric fields are not loaded.
-                        if (i2c == "InitialValue")
+                        if (strPropertyValue == "InitialValue")
                         {
-                            cboFilterType[intIndex].SelectedItem = (object)"AllPass";
+                            cboFilterType[intIndex].SelectedItem = "AllPass";
                         }
                         else 
                         {
-                            cboFilterType[intIndex].SelectedItem = (object)i2c;
-                            i2c =   dataModel.dModel.propNameValuePair["FilterSubType"]; 
+                            cboFilterType[intIndex].SelectedItem = strPropertyValue;
+                            strPropertyValue =   dataModel.dModel.propNameValuePair["FilterSubType"]; 
                             // The type is selected before the numeric fields are filled, because
                             // each field below is written only if it is enabled. A disabled field
                             // is cleared to an empty string instead.
-                            cboFilterSubType[intIndex].SelectedItem = (object)i2c;
+                            cboFilterSubType[intIndex].SelectedItem = strPropertyValue;
                             fc = dataModel.dModel.propNameValuePair["CornerFrequency"];
                             if (arrFcText[intIndex].Enabled)
                             {

@@ -31,7 +31,7 @@ namespace BiQuad
             System.Drawing.Font myHFont = new System.Drawing.Font("Arial", 10, FontStyle.Bold);
             System.Drawing.Font myHFont2 = new System.Drawing.Font("Arial", 10);
 
-            float FilterName = 0f;
+            float fltRowTop = 0f;
             float fltLeftMargin = 0f;
             // These layout values are locals, so they start again at 25, -20 and 0 on every page.
             // For example, on page 1 the title is drawn at y = 25 + 20 = 45 and the chart top at
@@ -66,7 +66,6 @@ namespace BiQuad
                     // page.
                     linesPerPage = (e.MarginBounds.Height - textHeight) / myHFont2.GetHeight(e.Graphics);
                     count = 0;
-                    line = null;
                     line = "";
 
                     rowOffset = 10;
@@ -85,19 +84,19 @@ namespace BiQuad
                     // column x offsets (0, 70, 145, 226, 333, 407, 485, Right-76, Right) must
                     // match the header text offsets above and the row grid drawn for each
                     // FilterInfo.
-                    FilterName = e.MarginBounds.Top + textHeight + count * myHFont2.GetHeight(e.Graphics);
-                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left, FilterName, e.MarginBounds.Right, FilterName);
+                    fltRowTop = e.MarginBounds.Top + textHeight + count * myHFont2.GetHeight(e.Graphics);
+                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left, fltRowTop, e.MarginBounds.Right, fltRowTop);
                     
-                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left, FilterName, e.MarginBounds.Left, FilterName + 30);
-                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 70, FilterName , e.MarginBounds.Left + 70,  FilterName +30 );
-                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 145, FilterName , e.MarginBounds.Left + 145, FilterName + 30 );
-                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 226, FilterName , e.MarginBounds.Left + 226, FilterName +30);
-                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 333, FilterName  , e.MarginBounds.Left + 333, FilterName+ 30);
-                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 407, FilterName , e.MarginBounds.Left + 407 , FilterName + 30);
-                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 485, FilterName , e.MarginBounds.Left + 485, FilterName + 30);
-                    e.Graphics.DrawLine(myPen, e.MarginBounds.Right - 76, FilterName , e.MarginBounds.Right-76, FilterName+ 30);
-                    e.Graphics.DrawLine(myPen, e.MarginBounds.Right , FilterName , e.MarginBounds.Right, FilterName+30);
-                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left, FilterName + 30, e.MarginBounds.Right, FilterName + 30);
+                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left, fltRowTop, e.MarginBounds.Left, fltRowTop + 30);
+                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 70, fltRowTop , e.MarginBounds.Left + 70,  fltRowTop +30 );
+                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 145, fltRowTop , e.MarginBounds.Left + 145, fltRowTop + 30 );
+                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 226, fltRowTop , e.MarginBounds.Left + 226, fltRowTop +30);
+                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 333, fltRowTop  , e.MarginBounds.Left + 333, fltRowTop+ 30);
+                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 407, fltRowTop , e.MarginBounds.Left + 407 , fltRowTop + 30);
+                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 485, fltRowTop , e.MarginBounds.Left + 485, fltRowTop + 30);
+                    e.Graphics.DrawLine(myPen, e.MarginBounds.Right - 76, fltRowTop , e.MarginBounds.Right-76, fltRowTop+ 30);
+                    e.Graphics.DrawLine(myPen, e.MarginBounds.Right , fltRowTop , e.MarginBounds.Right, fltRowTop+30);
+                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left, fltRowTop + 30, e.MarginBounds.Right, fltRowTop + 30);
                     
                     // Nodes are read in document order. Each element either resets or supplies the
                     // text for one cell, and fltLeftMargin steps across the columns as cells are
@@ -125,24 +124,24 @@ namespace BiQuad
                                 case "FilterInfo":
                                     line = "";
                                     count++;
-                                    FilterName = e.MarginBounds.Top + textHeight + count * myHFont2.GetHeight(e.Graphics) + rowOffset;
+                                    fltRowTop = e.MarginBounds.Top + textHeight + count * myHFont2.GetHeight(e.Graphics) + rowOffset;
                                     // Cell text y is kept relative to MarginBounds.Top and sits 90
                                     // units above the row's top rule. Later, after the table, this
                                     // value sets where the first chart title goes.
-                                    fltTopMargin = FilterName - 90;
+                                    fltTopMargin = fltRowTop - 90;
 
                                     
-                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left, FilterName, e.MarginBounds.Left, FilterName + 30);
-                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 70, FilterName, e.MarginBounds.Left + 70, FilterName + 30);
-                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 145, FilterName, e.MarginBounds.Left + 145, FilterName + 30);
-                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 226, FilterName, e.MarginBounds.Left + 226, FilterName + 30);
-                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 333, FilterName, e.MarginBounds.Left + 333, FilterName + 30);
-                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 407, FilterName, e.MarginBounds.Left + 407, FilterName + 30);
-                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 485, FilterName, e.MarginBounds.Left + 485, FilterName + 30);
-                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Right - 76, FilterName, e.MarginBounds.Right - 76, FilterName + 30);
-                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Right, FilterName, e.MarginBounds.Right, FilterName + 30);
+                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left, fltRowTop, e.MarginBounds.Left, fltRowTop + 30);
+                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 70, fltRowTop, e.MarginBounds.Left + 70, fltRowTop + 30);
+                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 145, fltRowTop, e.MarginBounds.Left + 145, fltRowTop + 30);
+                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 226, fltRowTop, e.MarginBounds.Left + 226, fltRowTop + 30);
+                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 333, fltRowTop, e.MarginBounds.Left + 333, fltRowTop + 30);
+                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 407, fltRowTop, e.MarginBounds.Left + 407, fltRowTop + 30);
+                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Left + 485, fltRowTop, e.MarginBounds.Left + 485, fltRowTop + 30);
+                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Right - 76, fltRowTop, e.MarginBounds.Right - 76, fltRowTop + 30);
+                                    e.Graphics.DrawLine(myPen, e.MarginBounds.Right, fltRowTop, e.MarginBounds.Right, fltRowTop + 30);
 
-                                     e.Graphics.DrawLine(myPen, e.MarginBounds.Left, FilterName + 30, e.MarginBounds.Right, FilterName + 30);
+                                     e.Graphics.DrawLine(myPen, e.MarginBounds.Left, fltRowTop + 30, e.MarginBounds.Right, fltRowTop + 30);
                                 
                                     rowOffset += 10;
                                     // Resetting the column cursor here is what makes each row
@@ -404,13 +403,12 @@ namespace BiQuad
             {
                 // The file is created in the current working directory under a fixed name. The
                 // PrintPage handler reads it back from that same path.
-                myXmlWriter = new XmlTextWriter(("tmpGDE.xml"), Encoding.UTF8);
+                myXmlWriter = new XmlTextWriter("tmpGDE.xml", Encoding.UTF8);
 
                 myXmlWriter.Formatting = Formatting.Indented;
 
                 myXmlWriter.WriteStartDocument();
-                String mnemonicFilter = "Filter";
-                myXmlWriter.WriteStartElement(mnemonicFilter);
+                myXmlWriter.WriteStartElement("Filter");
                 // One FilterInfo element is started for every filter slot. Its children are
                 // written only when a filter type has been chosen.
                 for (int num = 0; num < intNoOfFilters; num++)

@@ -140,7 +140,6 @@ namespace BiQuad
          
         void Save_MouseHover(Object sender, System.EventArgs e)
         {
-            Button abc = (Button)sender;
            
         }
 
@@ -654,7 +653,7 @@ namespace BiQuad
                             double maxFrequency = arrSamplingFrequency[rateIndex] * 0.5;
                             chartControl1.Redraw(false);
                             chartControl3.Redraw(false);
-                            MessageBox.Show("Filter " + lblGraphFilterNo.Text.ToString() + ": " + "Set Fc(HZ) = >0 - " + maxFrequency.ToString() + "Hz (@Rate = " + (arrSamplingFrequency[rateIndex] / 1000).ToString() + "KHz)", "Filter Parameter Error");
+                            MessageBox.Show("Filter " + lblGraphFilterNo.Text + ": " + "Set Fc(HZ) = >0 - " + maxFrequency.ToString() + "Hz (@Rate = " + (arrSamplingFrequency[rateIndex] / 1000).ToString() + "KHz)", "Filter Parameter Error");
                             break;
                         }
                     }
@@ -722,7 +721,7 @@ namespace BiQuad
 
                         chartControl1.Redraw(false);
                         chartControl3.Redraw(false);
-                        MessageBox.Show("Filter " + lblGraphFilterNo.Text.ToString() + ": " + "Set Gain(dB) -18 - +18 for EQ filter", "Filter Parameter Error");
+                        MessageBox.Show("Filter " + lblGraphFilterNo.Text + ": " + "Set Gain(dB) -18 - +18 for EQ filter", "Filter Parameter Error");
                     }
                     break;
                 case "Treble Shelf":
@@ -733,7 +732,7 @@ namespace BiQuad
 
                         chartControl1.Redraw(false);
                         chartControl3.Redraw(false);
-                        MessageBox.Show("Filter " + lblGraphFilterNo.Text.ToString() + ": " + "Set Gain(dB) = -18 - +18 for Treble Shelf filter", "Filter Parameter Error");
+                        MessageBox.Show("Filter " + lblGraphFilterNo.Text + ": " + "Set Gain(dB) = -18 - +18 for Treble Shelf filter", "Filter Parameter Error");
                     }
                     break;
                 default:
@@ -803,7 +802,7 @@ namespace BiQuad
                                         maxFrequency = arrSamplingFrequency[rateIndex] * 0.5;
                                         chartControl1.Redraw(false);
                                         chartControl3.Redraw(false);
-                                        MessageBox.Show("Filter" + lblGraphFilterNo.Text.ToString() + ": " + "Set Fc(HZ) = >0 - " + maxFrequency.ToString() + "Hz (@Rate = " + (arrSamplingFrequency[rateIndex] / 1000).ToString() + "KHz)", "Filter Parameter Error");
+                                        MessageBox.Show("Filter" + lblGraphFilterNo.Text + ": " + "Set Fc(HZ) = >0 - " + maxFrequency.ToString() + "Hz (@Rate = " + (arrSamplingFrequency[rateIndex] / 1000).ToString() + "KHz)", "Filter Parameter Error");
                                     }
                                     break;
                                 default:
@@ -875,7 +874,7 @@ namespace BiQuad
                             blnParameterStatus = false;
                             chartControl1.Redraw(false);
                             chartControl3.Redraw(false);
-                            MessageBox.Show("Filter " + lblGraphFilterNo.Text.ToString() + ": " + "Set Q = >0 - 100", "Filter Parameter Error");
+                            MessageBox.Show("Filter " + lblGraphFilterNo.Text + ": " + "Set Q = >0 - 100", "Filter Parameter Error");
 
                         }
                     }

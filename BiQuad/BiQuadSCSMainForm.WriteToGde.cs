@@ -66,13 +66,13 @@ namespace BiQuad
                                     if(blnNotInitializedOnce)
                                     {
                                         strConcatKey = strBiQuadComponentName + "|" + arrRateComponents[intCurrentRateIndex] + "|Inst" + (i + 1);
-                                        setPropertyValues_new(strConcatKey, intFilterStatus, i);
+                                        setPropertyValues(strConcatKey, intFilterStatus, i);
                                         if (is5F_5BGanging(blnIsEnhDevice, strInstanceNumber))
                                         {
                                             string strGanged5F5BCompName = getGangedComponentName(strBiQuadComponentName, strInstanceNumber);
                                             if (!string.IsNullOrEmpty(strGanged5F5BCompName))
                                             {
-                                                setPropertyValues_new(strGanged5F5BCompName + "|" + arrRateComponents[intCurrentRateIndex] + "|Inst" + (i + 1), intFilterStatus, i);
+                                                setPropertyValues(strGanged5F5BCompName + "|" + arrRateComponents[intCurrentRateIndex] + "|Inst" + (i + 1), intFilterStatus, i);
                                             }
 
                                         }
@@ -122,9 +122,7 @@ namespace BiQuad
                                     // The coefficient key uses j, so each active sample rate gets
                                     // its own coefficient set, unlike the settings key above.
                                     strConcatKey = strBiQuadComponentName + "|" + arrRateComponents[j] + "|Inst" + (i + 1);
-                                    BiquadDataModel xmlDataModel = null;
-
-                                    xmlDataModel = SCSGUIConstants.getBiquadDataModel(strConcatKey);
+                                    BiquadDataModel xmlDataModel = SCSGUIConstants.getBiquadDataModel(strConcatKey);
 
                                     // With no model for this key, continue skips this filter's
                                     // progress step for this rate.
@@ -160,9 +158,7 @@ namespace BiQuad
                                 // A filter that was just unchecked gets pass-through coefficients,
                                 // B0 = 1 and the rest 0, so its output equals its input.
                                 string strKey = strBiQuadComponentName + "|" + arrRateComponents[j] + "|Inst" + (i + 1);
-                                BiquadDataModel xmlDataModel = null;
-
-                                xmlDataModel = SCSGUIConstants.getBiquadDataModel(strKey);
+                                BiquadDataModel xmlDataModel = SCSGUIConstants.getBiquadDataModel(strKey);
 
                                 if (xmlDataModel == null)
                                     continue;
@@ -200,9 +196,7 @@ namespace BiQuad
                             else if (blnOkOrApplyClicked == false && (chkFilterStatus[i].Checked == false))
                             {
                                 string strKey = strBiQuadComponentName + "|" + arrRateComponents[j] + "|Inst" + (i + 1);
-                                BiquadDataModel xmlDataModel = null;
-
-                                xmlDataModel = SCSGUIConstants.getBiquadDataModel(strKey);
+                                BiquadDataModel xmlDataModel = SCSGUIConstants.getBiquadDataModel(strKey);
 
                                 if (xmlDataModel == null)
                                     continue;
@@ -263,12 +257,10 @@ namespace BiQuad
         /// Writes the "On" flag and the UI settings for filter i into the model under key. It does
         /// nothing if no model exists for the key.
         /// </summary>
-        private void setPropertyValues_new(string key, int intFilterStatus, int i)
+        private void setPropertyValues(string key, int intFilterStatus, int i)
         {
 
-            BiquadDataModel xmlDataModel = null;
-
-            xmlDataModel = SCSGUIConstants.getBiquadDataModel(key);
+            BiquadDataModel xmlDataModel = SCSGUIConstants.getBiquadDataModel(key);
 
             if (xmlDataModel == null)
                 return;
