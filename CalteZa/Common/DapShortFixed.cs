@@ -369,7 +369,7 @@ namespace CalteZa.Common
                 DapShortFixed testNegLimVal = new DapShortFixed(DapShortFixed.MinWhole, 0);
                 NUnit.Framework.Assert.AreEqual("-16.0", testNegLimVal.ToString());
 
-                // We purposefully apply the fraction to the series0 value because 
+                // We purposefully apply the fraction to the minimum whole value because 
                 // ToString will take the 2's complement of the negative value, thus
                 // rendering extra zeros after a number... 
                 DapShortFixed testNegVal = new DapShortFixed(DapShortFixed.MinWhole,
@@ -1032,7 +1032,7 @@ namespace CalteZa.Common
                 DapShortFixed testNegLimVal = new DapShortFixed(DapShortFixed.MinWhole, 0);
                 NUnit.Framework.Assert.AreEqual("-16.0", testNegLimVal.ToString());
 
-                // We purposefully apply the fraction to the series0 value because 
+                // We purposefully apply the fraction to the minimum whole value because 
                 // ToString will take the 2's complement of the negative value, thus
                 // rendering extra zeros after a number... 
                 DapShortFixed testNegVal = new DapShortFixed(DapShortFixed.MinWhole,

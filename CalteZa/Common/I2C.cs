@@ -153,7 +153,7 @@ namespace CalteZa.Common
             {
                 SDS_Debug.Print("I2C Read: address 0x{0:x}, length {1}", addr, length);
                 // devAddr is cast to byte, so only its low eight bits reach the bus.
-                status_string = bus.ReadIICData((byte)devAddr, (byte)addr, length, ref data);
+                status_string = bus.ReadIICData((byte)devAddr, addr, length, ref data);
                 if (status_string != I2C.I2C_SUCCESS)
                 {
                     SDS_Debug.Print("Retry: {0}", tries);
@@ -200,7 +200,7 @@ namespace CalteZa.Common
             do
             {
                 SDS_Debug.Print("I2C Write: address 0x{0:x}, length {1}, data {2}", addr, length, data);
-                status_string = bus.WriteIICData((byte)devAddr, (byte)addr, length, data);
+                status_string = bus.WriteIICData((byte)devAddr, addr, length, data);
                 if (status_string != I2C.I2C_SUCCESS)
                 {
                     SDS_Debug.Print("Retry: {0}", tries);
@@ -221,7 +221,7 @@ namespace CalteZa.Common
                 SDS_Debug.Print("I2C Read: address 0x{0:x}{1:x}, length {2}", addrMSB, addrLSB, length);
                 // addrMSB and addrLSB are sent as a two-byte memory address, so 0x01 and 0x20
                 // address location 0x0120.
-                status_string = bus.ReadIICData((byte)EEPROM_DEVADDR, (byte)addrMSB, (byte)addrLSB, length, ref data);
+                status_string = bus.ReadIICData((byte)EEPROM_DEVADDR, addrMSB, addrLSB, length, ref data);
                 if (status_string != I2C.I2C_SUCCESS)
                 {
                     SDS_Debug.Print("Retry: {0}", tries);
@@ -240,7 +240,7 @@ namespace CalteZa.Common
             do
             {
                 SDS_Debug.Print("I2C Write: address 0x{0:x}{1:x}, length {2}, data {3}", addrMSB, addrLSB, length, data);
-                status_string = bus.WriteIICData((byte)EEPROM_DEVADDR, (byte)addrMSB, (byte)addrLSB, length, data);
+                status_string = bus.WriteIICData((byte)EEPROM_DEVADDR, addrMSB, addrLSB, length, data);
                 if (status_string != I2C.I2C_SUCCESS)
                 {
                     SDS_Debug.Print("Retry: {0}", tries);
