@@ -758,9 +758,9 @@ namespace BiQuad
             this.Controls.Add(this.graphPanel2);
             this.Controls.Add(this.filterDataPanel);
             this.Name = "BiQuadSCSMainForm";
-            // Form1_Load runs after this method completes, so it sees every control fully
-            // configured.
-            this.Load += new System.EventHandler(this.Form1_Load);
+            // BiQuadSCSMainForm_Load runs after this method completes, so it sees every control
+            // fully configured.
+            this.Load += new System.EventHandler(this.BiQuadSCSMainForm_Load);
             // ResumeLayout(false) followed by PerformLayout lays this panel out once, now that all
             // its children are in place.
             this.filterDataPanel.ResumeLayout(false);

@@ -627,7 +627,7 @@ namespace BiQuad
                 intFreqIncrement = 256;
             }
             arrGraphGainValues = new Complex[VisibleNyquistFrequency];
-            arrGraphFreqencyValues = new double[VisibleNyquistFrequency];
+            arrGraphFrequencyValues = new double[VisibleNyquistFrequency];
             // The composite starts at 1+0j so that multiplying in each checked stage gives the
             // cascade response.
             if (intNoOfFilters > 1)
@@ -689,11 +689,11 @@ namespace BiQuad
                                 individualDBGain = 20 * Math.Log10(arrGraphGainValues[x].Abs());
                                 compTempPhaseAngle = 180 * arrCompositeGraphGainValues[x].Angle() / Math.PI;
                                 indivTempPhaseAngle = 180 * arrGraphGainValues[x].Angle() / Math.PI;
-                                DisplayFrequencySeries[index].Points[x].X = arrGraphFreqencyValues[x];
-                                series1.Points[x].X = arrGraphFreqencyValues[x];
+                                DisplayFrequencySeries[index].Points[x].X = arrGraphFrequencyValues[x];
+                                series1.Points[x].X = arrGraphFrequencyValues[x];
                                 // Points past Nyquist are forced to 0 dB so the curve does not
                                 // show aliased values.
-                                if (arrGraphFreqencyValues[x] > (dblCurrentSampleFrequency * 0.5))
+                                if (arrGraphFrequencyValues[x] > (dblCurrentSampleFrequency * 0.5))
                                 {
                                     series1.Points[x].YValues[0] = 0;
                                     DisplayFrequencySeries[index].Points[x].YValues[0] = 0;
@@ -703,9 +703,9 @@ namespace BiQuad
                                     DisplayFrequencySeries[index].Points[x].YValues[0] = individualDBGain;
                                     series1.Points[x].YValues[0] = overallDBGain;
                                 }
-                                DisplayLinearFrequencySeries[index].Points[x].X = arrGraphFreqencyValues[x];
-                                series2.Points[x].X = arrGraphFreqencyValues[x];
-                                if (arrGraphFreqencyValues[x] > (dblCurrentSampleFrequency * 0.5))
+                                DisplayLinearFrequencySeries[index].Points[x].X = arrGraphFrequencyValues[x];
+                                series2.Points[x].X = arrGraphFrequencyValues[x];
+                                if (arrGraphFrequencyValues[x] > (dblCurrentSampleFrequency * 0.5))
                                 {
                                     series2.Points[x].YValues[0] = 0;
                                     DisplayLinearFrequencySeries[index].Points[x].YValues[0] = 0;
@@ -715,9 +715,9 @@ namespace BiQuad
                                     DisplayLinearFrequencySeries[index].Points[x].YValues[0] = individualDBGain;
                                     series2.Points[x].YValues[0] = overallDBGain;
                                 }
-                                series3.Points[x].X = arrGraphFreqencyValues[x];
+                                series3.Points[x].X = arrGraphFrequencyValues[x];
                                 series3.Points[x].YValues[0] = compTempPhaseAngle;
-                                DisplayPhaseSeries[index].Points[x].X = arrGraphFreqencyValues[x];
+                                DisplayPhaseSeries[index].Points[x].X = arrGraphFrequencyValues[x];
                                 DisplayPhaseSeries[index].Points[x].YValues[0] = indivTempPhaseAngle;
                             }
                         }
@@ -729,8 +729,8 @@ namespace BiQuad
                                 double tempPhaseAngle;
                                 overallDBGain = 20 * Math.Log10(arrGraphGainValues[x].Abs());
                                 tempPhaseAngle = 180 * arrGraphGainValues[x].Angle() / Math.PI;
-                                series1.Points[x].X = arrGraphFreqencyValues[x];
-                                if (arrGraphFreqencyValues[x] > (dblCurrentSampleFrequency * 0.5))
+                                series1.Points[x].X = arrGraphFrequencyValues[x];
+                                if (arrGraphFrequencyValues[x] > (dblCurrentSampleFrequency * 0.5))
                                 {
                                     series1.Points[x].YValues[0] = 0;
                                 }
@@ -738,9 +738,9 @@ namespace BiQuad
                                 {
                                     series1.Points[x].YValues[0] = overallDBGain;
                                 }
-                                series2.Points[x].X = arrGraphFreqencyValues[x];
+                                series2.Points[x].X = arrGraphFrequencyValues[x];
                                 series2.Points[x].YValues[0] = overallDBGain;
-                                if (arrGraphFreqencyValues[x] > (dblCurrentSampleFrequency * 0.5))
+                                if (arrGraphFrequencyValues[x] > (dblCurrentSampleFrequency * 0.5))
                                 {
                                     series2.Points[x].YValues[0] = 0;
                                 }
@@ -748,7 +748,7 @@ namespace BiQuad
                                 {
                                     series2.Points[x].YValues[0] = overallDBGain;
                                 }
-                                series3.Points[x].X = arrGraphFreqencyValues[x];
+                                series3.Points[x].X = arrGraphFrequencyValues[x];
                                 series3.Points[x].YValues[0] = tempPhaseAngle;
                             }
                         }
@@ -802,24 +802,24 @@ namespace BiQuad
             {
                 intFreqIncrement = 256;
             }
-            arrGraphFreqencyValues[0] = tempFrequency;
+            arrGraphFrequencyValues[0] = tempFrequency;
             // z^-1 = cos(w) - j sin(w), with w = 2*pi*f/Fs. zInverse2 is z^-2 at twice that
             // angle.
-            zInverse = Math.Cos(2 * Math.PI * arrGraphFreqencyValues[0] / dblCurrentSampleFrequency) - (imaginaryUnit * Math.Sin(2 * Math.PI * arrGraphFreqencyValues[0] / dblCurrentSampleFrequency));
-            zInverse2 = Math.Cos(2 * 2 * Math.PI * arrGraphFreqencyValues[0] / dblCurrentSampleFrequency) - (imaginaryUnit * Math.Sin(2 * 2 * Math.PI * arrGraphFreqencyValues[0] / dblCurrentSampleFrequency));
+            zInverse = Math.Cos(2 * Math.PI * arrGraphFrequencyValues[0] / dblCurrentSampleFrequency) - (imaginaryUnit * Math.Sin(2 * Math.PI * arrGraphFrequencyValues[0] / dblCurrentSampleFrequency));
+            zInverse2 = Math.Cos(2 * 2 * Math.PI * arrGraphFrequencyValues[0] / dblCurrentSampleFrequency) - (imaginaryUnit * Math.Sin(2 * 2 * Math.PI * arrGraphFrequencyValues[0] / dblCurrentSampleFrequency));
             arrGraphGainValues[0] = (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 0] + (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 1] * zInverse) + (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 2] * zInverse2)) / (one - (1 * arrFilterCoefficientsA[filterNum, intCurrentRateIndex, 1] * zInverse) - (1 * arrFilterCoefficientsA[filterNum, intCurrentRateIndex, 2] * zInverse2));
             // With 0.1-octave steps, 186 steps reach 2^18.6, about 400 kHz. That runs well past
             // Nyquist, which the hold below covers.
             for (int x = 1; x < (int)(dblCurrentSampleFrequency / intFreqIncrement); x++)
             {
                 counter += 0.1;
-                arrGraphFreqencyValues[x] = Math.Pow(2, counter);
-                zInverse = Math.Cos(2 * Math.PI * arrGraphFreqencyValues[x] / dblCurrentSampleFrequency) - (imaginaryUnit * Math.Sin(2 * Math.PI * arrGraphFreqencyValues[x] / dblCurrentSampleFrequency));
-                zInverse2 = Math.Cos(2 * 2 * Math.PI * arrGraphFreqencyValues[x] / dblCurrentSampleFrequency) - (imaginaryUnit * Math.Sin(2 * 2 * Math.PI * arrGraphFreqencyValues[x] / dblCurrentSampleFrequency));
+                arrGraphFrequencyValues[x] = Math.Pow(2, counter);
+                zInverse = Math.Cos(2 * Math.PI * arrGraphFrequencyValues[x] / dblCurrentSampleFrequency) - (imaginaryUnit * Math.Sin(2 * Math.PI * arrGraphFrequencyValues[x] / dblCurrentSampleFrequency));
+                zInverse2 = Math.Cos(2 * 2 * Math.PI * arrGraphFrequencyValues[x] / dblCurrentSampleFrequency) - (imaginaryUnit * Math.Sin(2 * 2 * Math.PI * arrGraphFrequencyValues[x] / dblCurrentSampleFrequency));
                 arrGraphGainValues[x] = (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 0] + (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 1] * zInverse) + (arrFilterCoefficientsB[filterNum, intCurrentRateIndex, 2] * zInverse2)) / (one - (1 * arrFilterCoefficientsA[filterNum, intCurrentRateIndex, 1] * zInverse) - (1 * arrFilterCoefficientsA[filterNum, intCurrentRateIndex, 2] * zInverse2));
                 // Past Nyquist the last valid response is held, so the graph and composite do not
                 // pick up mirrored values.
-                if (arrGraphFreqencyValues[x] > (dblCurrentSampleFrequency * 0.5))
+                if (arrGraphFrequencyValues[x] > (dblCurrentSampleFrequency * 0.5))
                 {
                     arrGraphGainValues[x] = arrGraphGainValues[x - 1];
                 }

@@ -10,7 +10,7 @@ namespace BiQuad
         /// <summary>
         /// Form Load ///
         /// </summary>
-        private void Form1_Load(object sender, System.EventArgs e)
+        private void BiQuadSCSMainForm_Load(object sender, System.EventArgs e)
         {
 
         bool blnMinRateFound=false;

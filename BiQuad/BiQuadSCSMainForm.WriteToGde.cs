@@ -557,7 +557,7 @@ namespace BiQuad
             }
         }
 
-        private void OnFrequencyResponsePrintPrieview(object sender, System.EventArgs e)
+        private void OnFrequencyResponsePrintPreview(object sender, System.EventArgs e)
         {
             try
             {

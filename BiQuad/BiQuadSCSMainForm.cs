@@ -115,7 +115,7 @@ namespace BiQuad
 
         private ComplexLibrary.Complex[] arrGraphGainValues;
 
-        private double[] arrGraphFreqencyValues;
+        private double[] arrGraphFrequencyValues;
 
         private int intInc = 15;
 

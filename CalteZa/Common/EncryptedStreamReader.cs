@@ -189,7 +189,7 @@ namespace CalteZa.Common
         }
         
         [TestFixture]
-        public class EncryptedStreamrReaderTests
+        public class EncryptedStreamReaderTests
         {
             EncryptedStreamReader esr;
             EncryptedStreamWriter esw;

@@ -271,7 +271,7 @@ namespace CalteZa.Common
         /// Test fixture for SDS_NumUtils for NUnit.
         /// </summary>
         [TestFixture]
-        public class SDS_NamUtilsTestFixture
+        public class SDS_NumUtilsTestFixture
         {
             [SetUp]
             public void Init()
